@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LanguageChangeText : MonoBehaviour
+{
+
+    private Text HardText;
+    private Text HardText2;
+
+    private string m_Key;
+    public static LanguageChangeText instance;
+    void Awake()
+    {
+        instance = this;
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        HardText = GetComponent<Text>();
+        // Both fields refer to the same Text component on this object.
+        HardText2 = GetComponent<Text>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void CharaText()
+    {
+       // The label's current text is used as the key, so call this while it still holds the key;
+       // afterwards it holds the translation.
+       m_Key  = HardText.text;
+       HardText2.text = Language.GetInstance().GetTextByKey(m_Key);
+
+    }
+
+}

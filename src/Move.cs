@@ -1,0 +1,81 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Moves a cloned dinosaur along its forward axis and later replaces it with a new one.
+/// </summary>
+public class Move : MonoBehaviour
+{
+    public static Move instance;
+
+    public int MoveSpeed = 3;
+    private GameObject CloneLong;
+
+    private int shuzi;
+    private void Awake()
+    {
+        instance = this;
+    }
+    private void Start()
+    {
+        // The integer Range excludes 2, so shuzi is 0 or 1. At 0 the model turns 180°.
+        shuzi = Random.Range(0, 2);
+        if (shuzi == 0)
+        {
+            transform.Rotate(new Vector3(0f, 180f, 0f));
+        }
+        if (shuzi == 1)
+        {
+            transform.Rotate(new Vector3(0f, 0f, 0f));
+        }
+    }
+    private void Update()
+    {
+        // A new 40-second coroutine starts every frame. The first to finish destroys this object,
+        // which ends the others.
+        StartCoroutine(JiShi(40));
+    }
+
+    private void FixedUpdate()
+    {
+        // Each FixedUpdate starts an 8-second coroutine, so movement begins about 8 seconds in.
+        // After that each finished coroutine moves one step.
+        StartCoroutine(Wangfan(8));
+    }
+    IEnumerator JiShi(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        Debug.Log("出现新的*****************");
+        ARGameController.Instance.CreatLong();
+        ARGameController.Instance.CloneLongList.Remove(this.gameObject);
+        Debug.Log("出去了---------------------------");
+        gameObject.SetActive(false);
+        Destroy(this.gameObject);
+    }
+    IEnumerator Wangfan(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        if (shuzi == 0)
+        {
+            transform.Translate(Vector3.forward * MoveSpeed * Time.deltaTime);
+        }
+        if (shuzi == 1)
+        {
+            transform.Translate(Vector3.back * MoveSpeed * Time.deltaTime);
+        }
+    }
+    IEnumerator shengcheng(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        Debug.Log("出现新的*****************");
+        ARGameController.Instance.CreatLong();
+        ARGameController.Instance.CloneLongList.Remove(this.gameObject);
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        StartCoroutine(shengcheng(3));
+        Debug.Log("出去了---------------------------");
+        gameObject.SetActive(false);
+        Destroy(this.gameObject);
+    }
+}
