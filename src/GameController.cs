@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using static PriroNex;
+using PriroNex;
 using UnityEngine.UI;
 using Vuforia;
 using static UnityEngine.SceneManagement.SceneManager;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using static PriroNex;
+using PriroNex;
 using UnityEngine.UI;
 using static UnityEngine.SceneManagement.SceneManager;
 

@@ -30,16 +30,16 @@ namespace HuaweiHmsDemo
             loadfail?.Invoke();
             // Both outcomes close the loading overlay on each UI, after the caller's callback has
             // run.
-            ARUIController.Instance.closeLoading();
-            GameUIController.instance.closeLoading();
+            ARUIController.Instance.CloseLoading();
+            GameUIController.instance.CloseLoading();
         }
 
         public override void onRewardedLoaded()
         {
             Debug.LogError("MRewardLoadListener2 onRewardedLoaded");
             loadSuccess?.Invoke(key, ad);
-            ARUIController.Instance.closeLoading();
-            GameUIController.instance.closeLoading();
+            ARUIController.Instance.CloseLoading();
+            GameUIController.instance.CloseLoading();
         }
     }
 }
