@@ -63,7 +63,9 @@ public static class Host
                 UnityEngine.Random.InitState(int.Parse(a[0]));
                 return "";
             case "scene":
+                // The scene loads at the end of this frame and starts in the next.
                 SceneManager.LoadScene(a[0]);
+                Engine.Step();
                 Engine.Step();
                 return "";
             case "key":
