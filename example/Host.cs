@@ -31,7 +31,9 @@ public static class Host
             FurScene.Register();
         }
         ImageTargets.Clear();
+        // The first frame runs, so the scene's Start methods have run when the player acts.
         Engine.Start(scene);
+        Engine.Step();
     }
 
     // Runs one command line and returns what it reports.
@@ -178,13 +180,16 @@ public static class Host
         return f != 0 ? f.ToString(CultureInfo.InvariantCulture) : PlayerPrefs.GetInt(key).ToString();
     }
 
-    // The scene object whose path ends with the given "a/b/c" name, active ones first.
+    // The scene object whose path ends with the given "a/b/c" name, active ones first;
+    // "name#k" is the k-th such object.
     public static GameObject Find(string path)
     {
-        string[] names = path.Split('/');
+        string[] parts = path.Split('#');
+        string[] names = parts[0].Split('/');
         return Engine.SceneObjects()
             .Where(go => Matches(go.transform, names))
             .OrderByDescending(go => go.activeInHierarchy)
+            .Skip(parts.Length > 1 ? int.Parse(parts[1]) - 1 : 0)
             .FirstOrDefault();
     }
 
@@ -208,6 +213,8 @@ public static class Host
         if (go.GetComponent<Slider>() != null) s.Append(" value=" + go.GetComponent<Slider>().value.ToString(CultureInfo.InvariantCulture));
         if (go.GetComponent<Selectable>() != null) s.Append(" interactable=" + go.GetComponent<Selectable>().interactable);
         if (go.GetComponent<Image>() != null && go.GetComponent<Image>().sprite != null) s.Append(" sprite=" + go.GetComponent<Image>().sprite.name);
+        AudioSource audio = go.GetComponent<AudioSource>();
+        if (audio != null) s.Append(" clip=" + (audio.clip != null ? audio.clip.name : "none") + " playing=" + audio.isPlaying + " mute=" + audio.mute);
         s.Append(" position=" + go.transform.position + " scale=" + go.transform.localScale);
         for (int i = 0; i < go.transform.childCount; i++)
         {

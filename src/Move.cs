@@ -73,7 +73,8 @@ public class Move : MonoBehaviour
     }
     private void OnTriggerExit(Collider other)
     {
-        StartCoroutine(shengcheng(3));
+        // Runs on the controller: this object's own coroutines stop when it is hidden below.
+        ARGameController.Instance.StartCoroutine(shengcheng(3));
         Debug.Log("出去了---------------------------");
         gameObject.SetActive(false);
         Destroy(this.gameObject);

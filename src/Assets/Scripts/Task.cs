@@ -210,6 +210,7 @@ namespace Assets.Scripts
             Read(IsRandom);
             Debug.Log("本地化测试用>>>>>>>>>" + IsRandom);
             _quesCount = _questionsArray.Length - 1;
+            IsAnswer.Clear(); // a new load starts with no question answered
             for (int i = 0; i <= _quesCount; i++)
             {
                 IsAnswer.Add(false);
@@ -538,6 +539,7 @@ namespace Assets.Scripts
             _perLineData = questions.Split('\r');
             Read(IsRandom);
             _quesCount = _questionsArray.Length - 1;
+            IsAnswer.Clear(); // a new load starts with no question answered
             for (int i = 0; i <= _quesCount; i++)
             {
                 IsAnswer.Add(false);

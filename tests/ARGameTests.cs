@@ -1,0 +1,166 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ARGameTests
+{
+    static readonly int[] Weights = { 22, 2, 8, 15, 18, 3, 12, 4, 10, 6 };
+
+    // The game reaches ARGame from GamePlay with the tables loaded (shouiji.Awake reads the audio table):
+    // load them first when no earlier scene of this process did.
+    static ARGameController StartARGame(int seed)
+    {
+        if (ExcelDataManager.Instance.mAudioSerialize == null)
+        {
+            Engine.ContentRoot = AppContext.BaseDirectory;
+            ExcelDataManager.Instance.Init();
+            Engine.Step();
+            Engine.Step();
+        }
+        Play.Start("ARGame");
+        Play.Do("seed " + seed, "wait 0.1");
+        return ARGameController.Instance;
+    }
+
+    static Transform[] Dinosaurs() =>
+        Enumerable.Range(0, Host.Find("DinosaurParent").transform.childCount)
+            .Select(i => Host.Find("DinosaurParent").transform.GetChild(i)).ToArray();
+
+    static AudioSource Audio(string name) => Host.Find(name).GetComponent<AudioSource>();
+
+    // J13: three dinosaurs by the weights; they move after 8 s; the flying one is replaced after 10 s, the rest after 40 s.
+    [Fact]
+    public void DinosaursAppearByWeightWanderAndAreReplaced()
+    {
+        UnityEngine.Random.InitState(7);
+        int[] expected = { ARGameController.Rand(Weights, 100), ARGameController.Rand(Weights, 100), ARGameController.Rand(Weights, 100) };
+        ARGameController game = StartARGame(7);
+        Transform[] first = Dinosaurs();
+        Assert.Equal(expected, first.Select(d => d.GetComponent<LongNum>().Num));
+        Assert.Equal(new[] { 3, 8, 5 }, expected); // ZhongHuaLong flies
+        Vector3 start = first[1].position;
+        Play.Do("wait 7.8");
+        Assert.Equal(start, first[1].position);
+        Play.Do("wait 0.5");
+        Assert.True(first[1].position.z < start.z);
+        Play.Do("wait 2");
+        Assert.True(first[0] == null && first[1] != null && first[2] != null);
+        Assert.Equal(3, Dinosaurs().Length);
+        Play.Do("wait 30");
+        Assert.True(first.All(d => d == null));
+        Assert.Equal(3, Dinosaurs().Length);
+        Assert.Equal(3, game.CloneLongList.Count(d => d != null));
+    }
+
+    // J13: a dinosaur that leaves the play area's trigger goes, and a new one comes 3 s later.
+    [Fact]
+    public void DinosaurLeavingThePlayAreaIsReplaced()
+    {
+        ARGameController game = StartARGame(3);
+        Transform gone = Dinosaurs()[0];
+        gone.position = new Vector3(0, 0, 500); // wandered off
+        Play.Do("wait 0.1");
+        Assert.True(gone == null);
+        Assert.Equal(2, Dinosaurs().Length);
+        Play.Do("wait 3");
+        Assert.Equal(3, Dinosaurs().Length);
+        Assert.Equal(3, game.CloneLongList.Count);
+    }
+
+    // J14: a tap hides the tip and the dinosaur, opens its question with a toggle per option, plays its audio.
+    [Fact]
+    public void TappingADinosaurOpensItsQuestion()
+    {
+        StartARGame(3);
+        Play.Do("tap JiaLong(Clone)");
+        Assert.StartsWith("Tip inactive", Play.Show("Tip"));
+        Assert.StartsWith("PanelWenTi active", Play.Show("PanelWenTi"));
+        Assert.StartsWith("JiaLong(Clone) inactive", Play.Show("JiaLong(Clone)"));
+        Assert.Contains("text=\"甲龙的尾巴末端有什么？<size=35>(单选题)</size>\"", Play.Show("PanelWenTi/WenTi"));
+        Assert.Equal(4, Host.Find("ChoiceTransform").transform.childCount);
+        Assert.Contains("text=\"尾锤\"", Play.Show("ChoiceToggle(Clone)/Label"));
+        Assert.Equal("Audio/Question_3", Audio("QuizAudio").clip.name);
+        Assert.True(Audio("QuizAudio").isPlaying);
+    }
+
+    // J15: the right option and OK save a piece, replace the dinosaur, save mi and show the translated bag tip for 2 s.
+    [Fact]
+    public void RightAnswerSavesAPieceAndShowsTheBagTip()
+    {
+        StartARGame(3);
+        Play.Do("tap JiaLong(Clone)", "click ChoiceToggle(Clone)", "click PanelWenTi/OK");
+        Assert.Equal("DaiTi_2 = 1", Host.Do("prefs DaiTi_2"));
+        Assert.Equal("mi = 1", Host.Do("prefs mi"));
+        Assert.Null(Host.Find("JiaLong(Clone)"));
+        Assert.StartsWith("BagTip active", Play.Show("BagTip"));
+        Assert.Contains("text=\"答对啦！获得一块恐龙碎片\"", Play.Show("BagTipText"));
+        Play.Do("wait 0.1");
+        Assert.Equal(3, Dinosaurs().Length);
+        Play.Do("wait 2");
+        Assert.StartsWith("BagTip inactive", Play.Show("BagTip"));
+    }
+
+    // J15: a wrong answer shows the error panel and plays audio 224; closing brings the dinosaur back; Answer shows the letters.
+    [Fact]
+    public void WrongAnswerShowsTheErrorAndClosingBringsTheDinosaurBack()
+    {
+        StartARGame(4);
+        Play.Do("tap RouJiLong(Clone)", "click ChoiceToggle(Clone)", "click PanelWenTi/OK", "wait 0.1");
+        Assert.StartsWith("PanelCuowu active", Play.Show("PanelCuowu"));
+        Assert.Equal("Audio/Wrong", Audio("QuizAudio").clip.name);
+        Assert.Equal("DaiTi_7 = (none)", Host.Do("prefs DaiTi_7"));
+        Play.Do("click PanelWenTi/Answer");
+        Assert.Contains("text=\"AC\"", Play.Show("daan"));
+        Assert.StartsWith("daan_wenzi active", Play.Show("daan_wenzi"));
+        Play.Do("click TiMuKuangClose");
+        Assert.StartsWith("PanelWenTi inactive", Play.Show("PanelWenTi"));
+        Assert.StartsWith("RouJiLong(Clone) active", Play.Show("RouJiLong(Clone)"));
+    }
+
+    // J15: on the first catch (OneFirst 1) three new dinosaurs come; a BanWangLong catch plays its sound.
+    [Fact]
+    public void FirstCatchSpawnsThreeMore()
+    {
+        ARGameController game = StartARGame(15);
+        PlayerPrefs.SetInt("OneFirst", 1);
+        Play.Do("tap BanWangLong(Clone)", "click ChoiceToggle(Clone)", "click PanelWenTi/OK", "wait 0.1");
+        Assert.Equal(5, Dinosaurs().Length);
+        Assert.Equal("OneFirst = 2", Host.Do("prefs OneFirst"));
+        Assert.Same(ARUIController.Instance.audioClip[3], Audio("QuizAudio").clip);
+    }
+
+    // J16: after a wrong answer, DaTi shows loading, the full-screen ad loads and shows, the error panel and loading close.
+    [Fact]
+    public void AnswerAgainAfterTheFullScreenAd()
+    {
+        StartARGame(3);
+        Play.Do("tap CiMuLong(Clone)", "click PanelWenTi/OK");
+        string log = Play.Do("click DaTi_Btn");
+        Assert.StartsWith("Loading active", Play.Show("Loading"));
+        Assert.Contains("LoadFullScreenAd()", log);
+        log = Play.Do("wait 0.2");
+        Assert.Contains("OnAdShown", log);
+        Assert.StartsWith("PanelCuowu inactive", Play.Show("PanelCuowu"));
+        Assert.StartsWith("Loading inactive", Play.Show("Loading"));
+        Assert.StartsWith("PanelWenTi active", Play.Show("PanelWenTi"));
+    }
+
+    // J17: every 12 s while not muted, Num goes 0, 1, 2, 0 and that dinosaur's cry plays; muted, it stays.
+    [Fact]
+    public void CriesPlayInTurnUnlessMuted()
+    {
+        ARGameController game = StartARGame(3);
+        AudioSource cry = Audio("AudioJiaoSheng");
+        foreach (int num in new[] { 1, 2, 0 })
+        {
+            Play.Do("wait 12");
+            Assert.Equal(num, ARUIController.Instance.Num);
+            Assert.Same(game.CloneLongJiaoShengList[num], cry.clip);
+            Assert.True(cry.isPlaying);
+        }
+        Assert.Same(game.LongJiaoSheng[Dinosaurs()[0].GetComponent<LongNum>().Num], cry.clip);
+        Play.Do("click Mute", "wait 12.1");
+        Assert.Equal(0, ARUIController.Instance.Num);
+    }
+}
