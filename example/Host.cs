@@ -215,7 +215,7 @@ public static class Host
         if (go.GetComponent<Image>() != null && go.GetComponent<Image>().sprite != null) s.Append(" sprite=" + go.GetComponent<Image>().sprite.name);
         AudioSource audio = go.GetComponent<AudioSource>();
         if (audio != null) s.Append(" clip=" + (audio.clip != null ? audio.clip.name : "none") + " playing=" + audio.isPlaying + " mute=" + audio.mute);
-        s.Append(" position=" + go.transform.position + " scale=" + go.transform.localScale);
+        s.Append(" position=" + go.transform.position + " rotation=" + go.transform.eulerAngles + " scale=" + go.transform.localScale);
         for (int i = 0; i < go.transform.childCount; i++)
         {
             s.Append(i == 0 ? " children: " : ", ").Append(go.transform.GetChild(i).name);

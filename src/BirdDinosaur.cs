@@ -51,6 +51,8 @@ public class BirdDinosaur : MonoBehaviour
         ARGameController.Instance.CreatLong();
         // Leaves the controller's list before being destroyed, so the list holds no destroyed
         // object.
+        // Its cry leaves too, so the two lists stay in step.
+        ARGameController.Instance.CloneLongJiaoShengList.RemoveAt(ARGameController.Instance.CloneLongList.IndexOf(gameObject));
         ARGameController.Instance.CloneLongList.Remove(this.gameObject);
         gameObject.SetActive(false);
 

@@ -47,6 +47,8 @@ public class Move : MonoBehaviour
         yield return new WaitForSeconds(waitTime);
         Debug.Log("出现新的*****************");
         ARGameController.Instance.CreatLong();
+        // Its cry leaves too, so the two lists stay in step.
+        ARGameController.Instance.CloneLongJiaoShengList.RemoveAt(ARGameController.Instance.CloneLongList.IndexOf(gameObject));
         ARGameController.Instance.CloneLongList.Remove(this.gameObject);
         Debug.Log("出去了---------------------------");
         gameObject.SetActive(false);
@@ -69,6 +71,8 @@ public class Move : MonoBehaviour
         yield return new WaitForSeconds(waitTime);
         Debug.Log("出现新的*****************");
         ARGameController.Instance.CreatLong();
+        // Its cry leaves too, so the two lists stay in step.
+        ARGameController.Instance.CloneLongJiaoShengList.RemoveAt(ARGameController.Instance.CloneLongList.IndexOf(gameObject));
         ARGameController.Instance.CloneLongList.Remove(this.gameObject);
     }
     private void OnTriggerExit(Collider other)

@@ -18,8 +18,9 @@ public class ARGameTests
             Engine.Step();
             Engine.Step();
         }
+        UnityEngine.Random.InitState(seed);
         Play.Start("ARGame");
-        Play.Do("seed " + seed, "wait 0.1");
+        Play.Do("wait 0.1");
         return ARGameController.Instance;
     }
 
