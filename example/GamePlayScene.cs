@@ -1,7 +1,130 @@
-// Placeholder: the scene builder comes with its issue.
+using System;
+using System.IO;
+using LitJson;
+using PriroNex;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+// The dinosaur viewer: the list of dinosaur buttons (GameUIController, BtnDinosaur), the turning
+// model (GameController), narration, volume and mute (AudioController), the feeding view with the
+// leaf (Drop) and the parts view (DinosaurPartsPanel, CamerRotation). The camera looks along +z
+// from (0, 0, -10) at the models at the origin; the leaf and the mouth are at the same depth.
+// Models/*, Habit/* and Parts/* are registered here for every dinosaur row (ARGame loads the first two too).
 public static class GamePlayScene
 {
     public static void Register()
     {
+        string folder = Path.Combine(AppContext.BaseDirectory, "Addressables");
+        var dinosaurs = Table<DinosaurDataSerialize>(folder, "DinosaurDataSerialize");
+        var paths = Table<ResourcePathSerialize>(folder, "ResourcePathSerialize");
+        var parts = Table<DinosaurPartsDataSerialize>(folder, "DinosaurPartsDataSerialize");
+        foreach (DinosaurData row in dinosaurs.mDinosaurDatas)
+        {
+            string name = Path.GetFileName(paths.GetResourcePathData(row.ResouceID).Path);
+            string[] partNames = row.Parts.ConvertAll(id => parts.GetDinosaurPartsDataData(id).Name).ToArray();
+            Engine.RegisterPrefab(paths.GetResourcePathData(row.ResouceID).Path, () => Build.Obj(name));
+            Engine.RegisterPrefab(paths.GetResourcePathData(row.AnimationID).Path, () => Habit(name + "_Habit"));
+            Engine.RegisterPrefab(paths.GetResourcePathData(row.PartsResourceID).Path, () => Parts(name + "_Parts", partNames));
+        }
+
+        Engine.RegisterScene("GamePlay", () =>
+        {
+            Build.Add<EventSystem>("EventSystem");
+            Camera camera = Build.Add<Camera>("MainCamera");
+            camera.gameObject.tag = "MainCamera";
+            camera.transform.position = new Vector3(0, 0, -10);
+            camera.gameObject.AddComponent<CamerRotation>();
+            Transform canvas = Build.Obj("Canvas").transform;
+
+            // The leaf to drag onto the mouth in the feeding view.
+            GameObject leaf = Inactive("ShuYe", null);
+            leaf.transform.position = new Vector3(3, -2, 0);
+            SphereCollider leafCollider = leaf.AddComponent<SphereCollider>();
+            leafCollider.isTrigger = true;
+            leafCollider.radius = 0.3f;
+
+            GameUIController ui = Build.Add<GameUIController>("GameUIController");
+            ui.BtnDinosaurParent = Build.Obj("List", canvas).transform;
+            ui.BtnDinosaurPrefab = Engine.Asset(BtnDinosaur);
+            ui.Loading = Inactive("Loading", canvas);
+            ui.TuoDongTip = Inactive("TuoDongTip", canvas);
+            ui.TuoDongImage = Inactive("TuoDongImage", canvas);
+            ui.mDinosaurPartsPanel = Build.Add<DinosaurPartsPanel>("DinosaurPartsPanel", canvas);
+            ui.mDinosaurPartsPanel.PartName = Build.Text("PartName", ui.mDinosaurPartsPanel.transform);
+            ui.mDinosaurPartsPanel.audioSource = Build.Audio("PartAudio", ui.mDinosaurPartsPanel.transform);
+            Build.Button("BtnFeeding", canvas, ui.OnClickFeedingBtn);
+            Build.Button("BtnParts", canvas, ui.OnClickPartsBtn);
+
+            Drop drop = leaf.AddComponent<Drop>();
+            drop.gameUIController = ui;
+            drop.ShuYeEndPosition = Vector3.zero;
+            drop.ShuYeEndRotation = Quaternion.identity;
+
+            AudioController audio = Build.Add<AudioController>("AudioController");
+            audio.gameUIController = ui;
+            audio.bgSlider = Build.Add<Slider>("Slider", canvas);
+            audio.bgSlider.onValueChanged.AddListener(_ => audio.ValueChange());
+            audio.audioSource = Build.Audio("AudioSource", audio.transform);
+            audio.AudioJiaoSheng = Build.Audio("AudioJiaoSheng", audio.transform);
+            Build.Button("BtnMute", canvas, audio.SetMite);
+            Build.Button("BtnZhengTi", canvas, audio.AudioZhengTiPlay);
+            Build.Button("BtnShiXing", canvas, audio.AudioShiXingPlay);
+            Build.Button("BtnTiXing", canvas, audio.AudioTiXingPlay);
+
+            GameController game = Build.Add<GameController>("GameController");
+            game.CanRotate = true;
+            game.ShuYe = leaf;
+        });
+    }
+
+    static T Table<T>(string folder, string name)
+    {
+        T table = JsonMapper.ToObject<T>(File.ReadAllText(Path.Combine(folder, name + ".json")));
+        ((ISerializationCallbackReceiver)table).OnAfterDeserialize();
+        return table;
+    }
+
+    static GameObject Inactive(string name, Transform parent)
+    {
+        GameObject go = Build.Obj(name, parent);
+        go.SetActive(false);
+        return go;
+    }
+
+    // One list entry: the button and its art on the root, the name label and the lock as children.
+    static GameObject BtnDinosaur()
+    {
+        GameObject go = Build.Obj("BtnDinosaur", null, typeof(Image), typeof(Button));
+        go.AddComponent<BtnDinosaur>()
+            .Set("BG", go.GetComponent<Image>())
+            .Set("TextName", Build.Text("TextName", go.transform))
+            .Set("LockGO", Build.Obj("Lock", go.transform))
+            .Set("UnLockColor", Color.white)
+            .Set("LockColor", Color.gray)
+            .Set("Btn", go.GetComponent<Button>());
+        return go;
+    }
+
+    // The feeding view: the head plays "zui" when the leaf reaches its mouth trigger "zuiba".
+    static GameObject Habit(string name)
+    {
+        GameObject go = Build.Obj(name);
+        Animation head = Build.Add<Animation>("Head", go.transform);
+        head.transform.localPosition = new Vector3(-1, 1, 0);
+        head.AddClip(new AnimationClip { name = "zui", length = 1f }, "zui");
+        Build.Add<SphereCollider>("zuiba", head.transform).radius = 0.3f;
+        return go;
+    }
+
+    // The parts model: one child per part, side by side, to drag the camera round it.
+    static GameObject Parts(string name, string[] partNames)
+    {
+        GameObject go = Build.Obj(name, null, typeof(DinosaurParts));
+        for (int i = 0; i < partNames.Length; i++)
+        {
+            Build.Obj(partNames[i], go.transform).transform.localPosition = new Vector3(2 * i - partNames.Length + 1, 0, 0);
+        }
+        return go;
     }
 }

@@ -62,7 +62,7 @@ public class StartFlowTests
         Assert.True(cry.isPlaying);
         Play.Do("wait 3");
         Assert.Equal("GamePlay", Load.nextSceneName);
-        Assert.NotNull(Host.Find("LoadScenes"));
+        Assert.NotNull(Host.Find("GameUIController")); // through Loading to GamePlay
     }
 
     // J3: the skip button goes to Loading at once.
@@ -70,7 +70,7 @@ public class StartFlowTests
     public void SkipGoesToLoadingAtOnce()
     {
         Play.Start("Start");
-        Play.Do("click TiaoGuo", "wait 0.04");
+        Play.Do("click TiaoGuo");
         Assert.Equal("GamePlay", Load.nextSceneName);
         Assert.NotNull(Host.Find("LoadScenes"));
     }

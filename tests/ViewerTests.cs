@@ -1,0 +1,148 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ViewerTests
+{
+    static T Get<T>(string name) where T : Component
+    {
+        return Host.Find(name).GetComponent<T>();
+    }
+
+    // J6: ten buttons with translated names; ids 0 and 1 open, the rest locked (lock, colour, locked art).
+    [Fact]
+    public void ListShowsTranslatedNamesAndLocks()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 0.2");
+        Transform list = Host.Find("List").transform;
+        Assert.Equal(10, list.childCount);
+        for (int id = 0; id < 10; id++)
+        {
+            Transform button = list.GetChild(id);
+            Text name = button.Find("TextName").GetComponent<Text>();
+            Assert.Equal(Language.GetInstance().GetTextByKey("Dinosaur_Name_" + id), name.text);
+            Assert.NotEqual("Dinosaur_Name_" + id, name.text);
+            bool locked = id > 1;
+            Assert.Equal(locked, button.Find("Lock").gameObject.activeSelf);
+            Assert.Equal(locked ? Color.gray : Color.white, name.color);
+            Assert.Equal(locked, button.GetComponent<Image>().sprite.name.EndsWith("_Lock"));
+        }
+    }
+
+    // J7: a button shows only its model, turning 20°/s; showing it again reuses the same object.
+    [Fact]
+    public void ShowingADinosaurTurnsItAndReusesTheModel()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 0.2");
+        GameObject first = Host.Find("SanJiaoLong(Clone)");
+        Play.Do("click BtnDinosaur(Clone)#2", "wait 0.1");
+        Transform second = Host.Find("BanWangLong(Clone)").transform;
+        Assert.False(first.activeSelf);
+        float y = second.eulerAngles.y;
+        Play.Do("wait 1");
+        Assert.Equal(y + 20f, second.eulerAngles.y, 1);
+        Play.Do("click BtnDinosaur(Clone)#1", "wait 0.1");
+        Assert.Same(first, Host.Find("SanJiaoLong(Clone)"));
+        Assert.True(first.activeSelf);
+        Assert.False(second.gameObject.activeSelf);
+    }
+
+    // J8: a locked button plays the reward video; the reward saves Lock5 and unlocks that button only.
+    [Fact]
+    public void RewardedAdUnlocksTheClickedDinosaur()
+    {
+        Play.Start("GamePlay");
+        string log = Play.Do("wait 0.2", "click BtnDinosaur(Clone)#6", "wait 0.5");
+        Assert.Contains("RewardVideoAd(YOUR_REWARD_AD_UNIT_ID) -> OnRewarded", log);
+        Assert.Equal(1, PlayerPrefs.GetInt("Lock5"));
+        Transform list = Host.Find("List").transform;
+        Assert.False(list.GetChild(5).Find("Lock").gameObject.activeSelf);
+        Assert.Equal("Sprites/AMaJiaLong", list.GetChild(5).GetComponent<Image>().sprite.name);
+        Assert.True(list.GetChild(6).Find("Lock").gameObject.activeSelf);
+        Assert.False(PlayerPrefs.HasKey("Lock6"));
+        Assert.False(Host.Find("Loading").activeSelf);
+        // Unlocked now, the button shows the model; the unlock holds at the next start.
+        Play.Do("click BtnDinosaur(Clone)#6", "wait 0.1");
+        Assert.True(Host.Find("AMaJiaLong(Clone)").activeSelf);
+        Play.Do("scene GamePlay", "wait 0.2");
+        Assert.False(Host.Find("List").transform.GetChild(5).Find("Lock").gameObject.activeSelf);
+    }
+
+    // J9: the three narration buttons play the current dinosaur's own clips.
+    [Fact]
+    public void NarrationsPlayTheCurrentDinosaursClips()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 0.2", "click BtnDinosaur(Clone)#2");
+        AudioSource source = Get<AudioSource>("AudioController/AudioSource");
+        string[] buttons = { "BtnZhengTi", "BtnShiXing", "BtnTiXing" };
+        string[] clips = { "Audio/BanWangLong_Overall", "Audio/BanWangLong_Feeding", "Audio/BanWangLong_Tip" };
+        for (int i = 0; i < 3; i++)
+        {
+            Play.Do("click " + buttons[i], "wait 0.1");
+            Assert.Equal(clips[i], source.clip.name);
+            Assert.True(source.isPlaying);
+        }
+    }
+
+    // J10: the slider saves the volume (cry at half); mute saves "True", mutes and clears, again "False"; a new start restores.
+    [Fact]
+    public void VolumeAndMuteAreSavedAndRestored()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 0.2", "slide Slider 0.6", "click BtnZhengTi", "wait 0.1", "click BtnMute");
+        AudioSource source = Get<AudioSource>("AudioController/AudioSource");
+        AudioSource cry = Get<AudioSource>("AudioJiaoSheng");
+        Assert.Equal(0.6f, PlayerPrefs.GetFloat("AudioVolume"));
+        Assert.Equal(0.6f, source.volume, 3);
+        Assert.Equal(0.3f, cry.volume, 3);
+        Assert.Equal("True", PlayerPrefs.GetString("AudioSwitch"));
+        Assert.True(source.mute && cry.mute);
+        Assert.Null(source.clip);
+        Play.Do("click BtnMute");
+        Assert.Equal("False", PlayerPrefs.GetString("AudioSwitch"));
+        Assert.False(source.mute || cry.mute);
+        Play.Do("click BtnMute", "scene GamePlay", "wait 0.1");
+        source = Get<AudioSource>("AudioController/AudioSource");
+        Assert.Equal(0.6f, Get<Slider>("Slider").value, 3);
+        Assert.Equal(0.3f, Get<AudioSource>("AudioJiaoSheng").volume, 3);
+        Assert.True(source.mute && Get<AudioSource>("AudioJiaoSheng").mute);
+    }
+
+    // J11: the leaf dragged onto the mouth sticks there, the hints hide, "zui" plays, the leaf hides 1 s later.
+    [Fact]
+    public void FeedingTheLeafPlaysTheMouthAnimation()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 0.2", "click BtnFeeding", "wait 0.1");
+        Assert.False(Host.Find("SanJiaoLong(Clone)").activeSelf);
+        Assert.True(Host.Find("ShuYe").activeSelf && Host.Find("TuoDongTip").activeSelf && Host.Find("TuoDongImage").activeSelf);
+        Play.Do("press ShuYe", "moveto zuiba", "release");
+        Assert.Equal("zuiba", Host.Find("ShuYe").transform.parent.name);
+        Assert.False(Host.Find("TuoDongTip").activeSelf || Host.Find("TuoDongImage").activeSelf);
+        Assert.True(Get<Animation>("SanJiaoLong_Habit(Clone)/Head").IsPlaying("zui"));
+        Play.Do("wait 0.9");
+        Assert.True(Host.Find("ShuYe").activeSelf);
+        Play.Do("wait 0.2");
+        Assert.False(Host.Find("ShuYe").activeSelf);
+    }
+
+    // J12: the parts model shows, the panel names part 0 and plays its audio, the camera orbits while dragged.
+    [Fact]
+    public void PartsViewNamesThePartAndTheCameraOrbits()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 0.2", "click BtnParts", "wait 0.1");
+        Assert.True(Host.Find("SanJiaoLong_Parts(Clone)").activeSelf);
+        Assert.Equal(Language.GetInstance().GetTextByKey("Part_Horn"), Get<Text>("PartName").text);
+        Assert.Equal("Audio/SanJiaoLong_Part0", Get<AudioSource>("PartAudio").clip.name);
+        Assert.True(Get<AudioSource>("PartAudio").isPlaying);
+        Transform camera = Host.Find("MainCamera").transform;
+        Play.Do("press Part_Horn", "moveto Part_Frill", "release");
+        Assert.True(camera.position.x < -1f);
+        Assert.Equal(10f, camera.position.magnitude, 2);
+        Assert.Equal(0f, Vector3.Dot(camera.forward, camera.position.normalized) + 1f, 2);
+    }
+}
