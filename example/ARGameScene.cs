@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using LitJson;
 using PriroNex;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -17,9 +16,8 @@ public static class ARGameScene
     public static void Register()
     {
         // One quiz model per dinosaur row, under its DaTiResourceID path.
-        string folder = Path.Combine(AppContext.BaseDirectory, "Addressables");
-        var dinosaurs = Table<DinosaurDataSerialize>(folder, "DinosaurDataSerialize");
-        var paths = Table<ResourcePathSerialize>(folder, "ResourcePathSerialize");
+        var dinosaurs = Build.Table<DinosaurDataSerialize>("DinosaurDataSerialize");
+        var paths = Build.Table<ResourcePathSerialize>("ResourcePathSerialize");
         foreach (DinosaurData row in dinosaurs.mDinosaurDatas)
         {
             string key = paths.GetResourcePathData(row.DaTiResourceID).Path;
@@ -56,9 +54,9 @@ public static class ARGameScene
             ui.BagTip.SetActive(false);
             ui.Loading = Build.Obj("Loading", canvas);
             ui.Loading.SetActive(false);
-            ui.Image_drag = Inactive("Image_drag", canvas);
-            ui.LiWuChouFU = Inactive("LiWuChouFU", canvas);
-            ui.HeZhaoLong = Inactive("HeZhaoLong", canvas);
+            ui.Image_drag = Build.Inactive("Image_drag", canvas);
+            ui.LiWuChouFU = Build.Inactive("LiWuChouFU", canvas);
+            ui.HeZhaoLong = Build.Inactive("HeZhaoLong", canvas);
             ui.audioSource = Build.Audio("QuizAudio", ui.transform);
             ui.audioClip = new AudioClip[4];
             for (int i = 0; i < ui.audioClip.Length; i++)
@@ -74,7 +72,7 @@ public static class ARGameScene
             game.SundriesPos = new Vector3[3];
             game.audioController = audio;
             game.weizhi01 = Build.Obj("weizhi01");
-            game.NewWenti = Inactive("NewWenti", canvas);
+            game.NewWenti = Build.Inactive("NewWenti", canvas);
             game.itemGo = Build.Add<Button>("itemGo", canvas);
             game.indexText = Build.Text("indexText", canvas);
             game.Grids = new Transform[0];
@@ -96,20 +94,6 @@ public static class ARGameScene
 
             ARGameBag.Build(canvas);
         });
-    }
-
-    static T Table<T>(string folder, string name)
-    {
-        T table = JsonMapper.ToObject<T>(File.ReadAllText(Path.Combine(folder, name + ".json")));
-        ((ISerializationCallbackReceiver)table).OnAfterDeserialize();
-        return table;
-    }
-
-    static GameObject Inactive(string name, Transform parent)
-    {
-        GameObject go = Build.Obj(name, parent);
-        go.SetActive(false);
-        return go;
     }
 
     // A language text manager on a label; HardText as the inspector holds it (the label may start hidden).

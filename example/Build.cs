@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Reflection;
+using LitJson;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -60,5 +62,20 @@ public static class Build
         AudioSource source = Add<AudioSource>(name, parent);
         source.clip = clip;
         return source;
+    }
+
+    public static GameObject Inactive(string name, Transform parent = null)
+    {
+        GameObject go = Obj(name, parent);
+        go.SetActive(false);
+        return go;
+    }
+
+    // A data table as the game loads it from the local content (Addressables/<name>.json).
+    public static T Table<T>(string name) where T : ISerializationCallbackReceiver
+    {
+        T table = JsonMapper.ToObject<T>(File.ReadAllText(Path.Combine(Engine.ContentRoot, "Addressables", name + ".json")));
+        table.OnAfterDeserialize();
+        return table;
     }
 }

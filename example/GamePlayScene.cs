@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using LitJson;
 using PriroNex;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -15,15 +14,14 @@ public static class GamePlayScene
 {
     public static void Register()
     {
-        string folder = Path.Combine(AppContext.BaseDirectory, "Addressables");
-        var dinosaurs = Table<DinosaurDataSerialize>(folder, "DinosaurDataSerialize");
-        var paths = Table<ResourcePathSerialize>(folder, "ResourcePathSerialize");
-        var parts = Table<DinosaurPartsDataSerialize>(folder, "DinosaurPartsDataSerialize");
+        var dinosaurs = Build.Table<DinosaurDataSerialize>("DinosaurDataSerialize");
+        var paths = Build.Table<ResourcePathSerialize>("ResourcePathSerialize");
+        var parts = Build.Table<DinosaurPartsDataSerialize>("DinosaurPartsDataSerialize");
         foreach (DinosaurData row in dinosaurs.mDinosaurDatas)
         {
             string name = Path.GetFileName(paths.GetResourcePathData(row.ResouceID).Path);
             string[] partNames = row.Parts.ConvertAll(id => parts.GetDinosaurPartsDataData(id).Name).ToArray();
-            Engine.RegisterPrefab(paths.GetResourcePathData(row.ResouceID).Path, () => Build.Obj(name));
+            Engine.RegisterPrefab(paths.GetResourcePathData(row.ResouceID).Path, () => ARGameBag.Model(name, row.Id));
             Engine.RegisterPrefab(paths.GetResourcePathData(row.AnimationID).Path, () => Habit(name + "_Habit"));
             Engine.RegisterPrefab(paths.GetResourcePathData(row.PartsResourceID).Path, () => Parts(name + "_Parts", partNames));
         }
@@ -38,7 +36,7 @@ public static class GamePlayScene
             Transform canvas = Build.Obj("Canvas").transform;
 
             // The leaf to drag onto the mouth in the feeding view.
-            GameObject leaf = Inactive("ShuYe", null);
+            GameObject leaf = Build.Inactive("ShuYe", null);
             leaf.transform.position = new Vector3(3, -2, 0);
             SphereCollider leafCollider = leaf.AddComponent<SphereCollider>();
             leafCollider.isTrigger = true;
@@ -47,9 +45,9 @@ public static class GamePlayScene
             GameUIController ui = Build.Add<GameUIController>("GameUIController");
             ui.BtnDinosaurParent = Build.Obj("List", canvas).transform;
             ui.BtnDinosaurPrefab = Engine.Asset(BtnDinosaur);
-            ui.Loading = Inactive("Loading", canvas);
-            ui.TuoDongTip = Inactive("TuoDongTip", canvas);
-            ui.TuoDongImage = Inactive("TuoDongImage", canvas);
+            ui.Loading = Build.Inactive("Loading", canvas);
+            ui.TuoDongTip = Build.Inactive("TuoDongTip", canvas);
+            ui.TuoDongImage = Build.Inactive("TuoDongImage", canvas);
             ui.mDinosaurPartsPanel = Build.Add<DinosaurPartsPanel>("DinosaurPartsPanel", canvas);
             ui.mDinosaurPartsPanel.PartName = Build.Text("PartName", ui.mDinosaurPartsPanel.transform);
             ui.mDinosaurPartsPanel.audioSource = Build.Audio("PartAudio", ui.mDinosaurPartsPanel.transform);
@@ -76,20 +74,6 @@ public static class GamePlayScene
             game.CanRotate = true;
             game.ShuYe = leaf;
         });
-    }
-
-    static T Table<T>(string folder, string name)
-    {
-        T table = JsonMapper.ToObject<T>(File.ReadAllText(Path.Combine(folder, name + ".json")));
-        ((ISerializationCallbackReceiver)table).OnAfterDeserialize();
-        return table;
-    }
-
-    static GameObject Inactive(string name, Transform parent)
-    {
-        GameObject go = Build.Obj(name, parent);
-        go.SetActive(false);
-        return go;
     }
 
     // One list entry: the button and its art on the root, the name label and the lock as children.

@@ -124,19 +124,28 @@ public static class Host
                 {
                     return "refused: " + go.name + " is inactive or not interactable";
                 }
+                float value = command == "slide" ? Num(a[1]) : 0;
                 EventSystem.pointerTarget = go;
                 EventSystem.current?.SetSelectedGameObject(go);
-                if (command == "slide")
+                // Unity's event system logs an exception thrown by a handler and goes on.
+                try
                 {
-                    go.GetComponent<Slider>().value = Num(a[1]);
+                    if (command == "slide")
+                    {
+                        go.GetComponent<Slider>().value = value;
+                    }
+                    else if (go.GetComponent<Toggle>() != null)
+                    {
+                        go.GetComponent<Toggle>().isOn = !go.GetComponent<Toggle>().isOn;
+                    }
+                    else
+                    {
+                        go.GetComponent<Button>()?.onClick.Invoke();
+                    }
                 }
-                else if (go.GetComponent<Toggle>() != null)
+                catch (Exception e)
                 {
-                    go.GetComponent<Toggle>().isOn = !go.GetComponent<Toggle>().isOn;
-                }
-                else
-                {
-                    go.GetComponent<Button>()?.onClick.Invoke();
+                    Debug.LogException(e);
                 }
                 Engine.Step();
                 EventSystem.pointerTarget = null;

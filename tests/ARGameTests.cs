@@ -7,17 +7,8 @@ public class ARGameTests
 {
     static readonly int[] Weights = { 22, 2, 8, 15, 18, 3, 12, 4, 10, 6 };
 
-    // The game reaches ARGame from GamePlay with the tables loaded (shouiji.Awake reads the audio table):
-    // load them first when no earlier scene of this process did.
     static ARGameController StartARGame(int seed)
     {
-        if (ExcelDataManager.Instance.mAudioSerialize == null)
-        {
-            Engine.ContentRoot = AppContext.BaseDirectory;
-            ExcelDataManager.Instance.Init();
-            Engine.Step();
-            Engine.Step();
-        }
         UnityEngine.Random.InitState(seed);
         Play.Start("ARGame");
         Play.Do("wait 0.1");
