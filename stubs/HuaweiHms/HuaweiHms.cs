@@ -113,16 +113,6 @@ namespace HuaweiHms
         public Reward() : base("com.huawei.hms.ads.reward.Reward")
         {
         }
-
-        public string getName()
-        {
-            return "reward";
-        }
-
-        public int getAmount()
-        {
-            return 1;
-        }
     }
 
     public abstract class RewardAdLoadListener : AndroidJavaProxy

@@ -11,7 +11,7 @@ namespace UnityEngine.Android
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         private readonly string m_ClassName;
 
@@ -51,10 +51,6 @@ namespace UnityEngine
         public T GetStatic<T>(string fieldName)
         {
             return Get<T>(fieldName);
-        }
-
-        public void Dispose()
-        {
         }
 
         public override string ToString()

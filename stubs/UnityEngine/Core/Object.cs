@@ -13,7 +13,6 @@ namespace UnityEngine
         string m_Name = "";
 
         public virtual string name { get => m_Name; set => m_Name = value; }
-        public int GetInstanceID() => m_InstanceID;
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object other) => base.Equals(other);
         public override int GetHashCode() => m_InstanceID;
@@ -35,7 +34,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Engine.ScheduleDestroy(obj, 0f);
         public static void Destroy(Object obj, float t) => Engine.ScheduleDestroy(obj, t);
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target) => Engine.KeepOnLoad(target);
 
         public static T[] FindObjectsOfType<T>() where T : Object
@@ -94,6 +92,5 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled => m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy;
     }
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
         internal static double s_Time;
         internal static int s_Frame;
         public static float time => (float)s_Time;
-        public static double timeAsDouble => s_Time;
         public static float deltaTime => Engine.FrameTime;
         public static float fixedDeltaTime => Engine.FrameTime;
         public static int frameCount => s_Frame;
@@ -61,12 +60,10 @@ namespace UnityEngine
 
         public static void Log(object message) => Write("", Text(message));
         public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => Write("[warning] ", Text(message));
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Write("[error] ", Text(message));
         public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception exception) => Write("[error] ", Text(exception));
     }
 
@@ -83,7 +80,6 @@ namespace UnityEngine
         public static bool HasKey(string key) => s_Values.ContainsKey(key);
         public static void DeleteKey(string key) => s_Values.Remove(key);
         public static void DeleteAll() => s_Values.Clear();
-        public static void Save() { }
     }
 
     public static class Screen

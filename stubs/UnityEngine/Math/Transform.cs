@@ -93,14 +93,6 @@ namespace UnityEngine
 
         public int childCount => Children().Count;
         public Transform GetChild(int index) => Children()[index];
-        public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.Children().IndexOf(this);
-
-        public void SetAsLastSibling()
-        {
-            if (m_Parent == null) return;
-            m_Parent.m_Children.Remove(this);
-            m_Parent.m_Children.Add(this);
-        }
 
         public Transform Find(string n)
         {
@@ -172,6 +164,5 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
     }
 }

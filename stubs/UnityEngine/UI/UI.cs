@@ -51,14 +51,9 @@ namespace UnityEngine.UI
             get { return m_Interactable; }
             set { m_Interactable = value; }
         }
-
-        public virtual bool IsInteractable()
-        {
-            return m_Interactable;
-        }
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent
         {
@@ -71,19 +66,9 @@ namespace UnityEngine.UI
             get { return m_OnClick; }
             set { m_OnClick = value; }
         }
-
-        // A click on an active, interactable button invokes onClick.
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (!IsActive() || !IsInteractable())
-            {
-                return;
-            }
-            m_OnClick.Invoke();
-        }
     }
 
-    public class Toggle : Selectable, IPointerClickHandler
+    public class Toggle : Selectable
     {
         public class ToggleEvent : UnityEvent<bool>
         {
@@ -111,16 +96,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(m_IsOn);
             }
         }
-
-        // A click on an active, interactable toggle flips it.
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (!IsActive() || !IsInteractable())
-            {
-                return;
-            }
-            isOn = !isOn;
-        }
     }
 
     public class Slider : Selectable
@@ -129,22 +104,8 @@ namespace UnityEngine.UI
         {
         }
 
-        private float m_MinValue = 0f;
-        private float m_MaxValue = 1f;
         private float m_Value;
         private SliderEvent m_OnValueChanged = new SliderEvent();
-
-        public float minValue
-        {
-            get { return m_MinValue; }
-            set { m_MinValue = value; Set(m_Value, true); }
-        }
-
-        public float maxValue
-        {
-            get { return m_MaxValue; }
-            set { m_MaxValue = value; Set(m_Value, true); }
-        }
 
         public virtual float value
         {
@@ -160,9 +121,7 @@ namespace UnityEngine.UI
 
         private void Set(float input, bool sendCallback)
         {
-            float lo = System.Math.Min(m_MinValue, m_MaxValue);
-            float hi = System.Math.Max(m_MinValue, m_MaxValue);
-            float newValue = System.Math.Clamp(input, lo, hi);
+            float newValue = System.Math.Clamp(input, 0f, 1f);
             if (m_Value == newValue)
             {
                 return;
