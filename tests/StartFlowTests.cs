@@ -123,4 +123,19 @@ public class StartFlowTests
         string log = Play.Capture(() => Assert.Equal("NoSuchKey", Language.GetInstance().GetTextByKey("NoSuchKey")));
         Assert.Contains("[error]", log);
     }
+
+    // J5: LanguageShareText and LanguageToggle's second set write a key's translation into their labels.
+    [Fact]
+    public void TranslationWritersFillTheirLabels()
+    {
+        Play.Start("Start");
+        Text label = Build.Text("Label", null);
+        label.gameObject.AddComponent<LanguageShareText>().HardText = label;
+        Assert.Equal("Start_Title", label.GetComponent<LanguageShareText>().Change_Text("Start_Title"));
+        Assert.Equal("恐龙乐园", label.text);
+        LanguageToggle toggle = label.gameObject.AddComponent<LanguageToggle>();
+        toggle.Duo_HardText3 = label;
+        toggle.Duo_Change_Texts3("Dinosaur_Name_0");
+        Assert.Equal("三角龙", label.text);
+    }
 }
