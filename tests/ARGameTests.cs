@@ -19,8 +19,6 @@ public class ARGameTests
         Enumerable.Range(0, Host.Find("DinosaurParent").transform.childCount)
             .Select(i => Host.Find("DinosaurParent").transform.GetChild(i)).ToArray();
 
-    static AudioSource Audio(string name) => Host.Find(name).GetComponent<AudioSource>();
-
     // J13: three dinosaurs by the weights; they move after 8 s; the flying one is replaced after 10 s, the rest after 40 s.
     [Fact]
     public void DinosaursAppearByWeightWanderAndAreReplaced()
@@ -72,8 +70,8 @@ public class ARGameTests
         Assert.Contains("text=\"甲龙的尾巴末端有什么？<size=35>(单选题)</size>\"", Play.Show("PanelWenTi/WenTi"));
         Assert.Equal(4, Host.Find("ChoiceTransform").transform.childCount);
         Assert.Contains("text=\"尾锤\"", Play.Show("ChoiceToggle(Clone)/Label"));
-        Assert.Equal("Audio/Question_3", Audio("QuizAudio").clip.name);
-        Assert.True(Audio("QuizAudio").isPlaying);
+        Assert.Equal("Audio/Question_3", Play.Get<AudioSource>("QuizAudio").clip.name);
+        Assert.True(Play.Get<AudioSource>("QuizAudio").isPlaying);
     }
 
     // J15: the right option and OK save a piece, replace the dinosaur, save mi and show the translated bag tip for 2 s.
@@ -100,7 +98,7 @@ public class ARGameTests
         StartARGame(4);
         Play.Do("tap RouJiLong(Clone)", "click ChoiceToggle(Clone)", "click PanelWenTi/OK", "wait 0.1");
         Assert.StartsWith("PanelCuowu active", Play.Show("PanelCuowu"));
-        Assert.Equal("Audio/Wrong", Audio("QuizAudio").clip.name);
+        Assert.Equal("Audio/Wrong", Play.Get<AudioSource>("QuizAudio").clip.name);
         Assert.Equal("DaiTi_7 = (none)", Host.Do("prefs DaiTi_7"));
         Play.Do("click PanelWenTi/Answer");
         Assert.Contains("text=\"AC\"", Play.Show("daan"));
@@ -119,7 +117,7 @@ public class ARGameTests
         Play.Do("tap BanWangLong(Clone)", "click ChoiceToggle(Clone)", "click PanelWenTi/OK", "wait 0.1");
         Assert.Equal(5, Dinosaurs().Length);
         Assert.Equal("OneFirst = 2", Host.Do("prefs OneFirst"));
-        Assert.Same(ARUIController.Instance.audioClip[3], Audio("QuizAudio").clip);
+        Assert.Same(ARUIController.Instance.audioClip[3], Play.Get<AudioSource>("QuizAudio").clip);
     }
 
     // J16: after a wrong answer, DaTi shows loading, the full-screen ad loads and shows, the error panel and loading close.
@@ -143,7 +141,7 @@ public class ARGameTests
     public void CriesPlayInTurnUnlessMuted()
     {
         ARGameController game = StartARGame(3);
-        AudioSource cry = Audio("AudioJiaoSheng");
+        AudioSource cry = Play.Get<AudioSource>("AudioJiaoSheng");
         foreach (int num in new[] { 1, 2, 0 })
         {
             Play.Do("wait 12");

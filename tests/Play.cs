@@ -44,6 +44,11 @@ public static class Play
         return log.ToString();
     }
 
+    public static T Get<T>(string name) where T : Component
+    {
+        return Host.Find(name).GetComponent<T>();
+    }
+
     public static string Show(string name)
     {
         return Host.Do("show " + name);

@@ -5,11 +5,6 @@ using Xunit;
 
 public class QuizFurTests
 {
-    static T Get<T>(string name) where T : Component
-    {
-        return Host.Find(name).GetComponent<T>();
-    }
-
     // J28: a dinosaur's questions load in order (translated) or drawn at random; choosing grades once; the right letter.
     [Fact]
     public void TextQuizLoadsGradesAndShowsTheRightLetter()
@@ -19,7 +14,7 @@ public class QuizFurTests
         Assert.Contains("text=\"阿马加龙的脖子上有两排长长的棘刺。\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
         Assert.Contains("text=\"对\"", Play.Show("A/Label"));
         Assert.StartsWith("C inactive", Play.Show("C"));
-        AnswerQuestion quiz = Get<AnswerQuestion>("AnswerQuestion");
+        AnswerQuestion quiz = Play.Get<AnswerQuestion>("AnswerQuestion");
         Play.Do("click B");
         Assert.False(quiz.JieGuo);
         Assert.Contains("已经回答", Play.Do("click A"));
@@ -29,7 +24,7 @@ public class QuizFurTests
 
         Play.Do("click Random", "seed 5", "click NewCJL");
         var drawn = (string[][])typeof(newAnswerQuestion).GetField("_questionsArray", BindingFlags.NonPublic | BindingFlags.Instance)
-            .GetValue(Get<newAnswerQuestion>("newAnswerQuestion"));
+            .GetValue(Play.Get<newAnswerQuestion>("newAnswerQuestion"));
         Assert.Equal(2, drawn.Length);
         Assert.NotEqual(drawn[0][0], drawn[1][0]);
         Assert.Contains("text=\"" + drawn[0][1] + "\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
@@ -53,17 +48,17 @@ public class QuizFurTests
         Play.Start("Fur");
         Play.Do("wait 0.1");
         Assert.True(Screen.fullScreen);
-        Renderer torus = Get<Renderer>("Torus");
-        Renderer grass = Get<Renderer>("Grass");
+        Renderer torus = Play.Get<Renderer>("Torus");
+        Renderer grass = Play.Get<Renderer>("Grass");
         Play.Do("key Space");
         Assert.StartsWith("Tip0 inactive", Play.Show("Tip0"));
         Assert.StartsWith("Tip1 active", Play.Show("Tip1"));
         Assert.Equal("Fur1", torus.material.name);
-        Assert.Same(torus.material, Get<ImperialFurPhysics>("Torus").FurMaterial);
+        Assert.Same(torus.material, Play.Get<ImperialFurPhysics>("Torus").FurMaterial);
         Assert.Equal("Grass1", grass.material.name);
         Play.Do("key Space");
         Assert.Equal("Grass0", grass.material.name);
-        Assert.True(Get<Rigidbody>("Ball").velocity.y > 0 && Host.Find("Ball").transform.position.y > 1, "the wall pushed the ball off");
+        Assert.True(Play.Get<Rigidbody>("Ball").velocity.y > 0 && Host.Find("Ball").transform.position.y > 1, "the wall pushed the ball off");
 
         Play.Do("gyro 0 0 0.7071068 0.7071068");
         Quaternion expected = Quaternion.Euler(90, 0, 0) * new Quaternion(0, 0, 0.7071068f, 0.7071068f);

@@ -6,17 +6,12 @@ using Xunit;
 
 public class StartFlowTests
 {
-    static T Get<T>(string name) where T : Component
-    {
-        return Host.Find(name).GetComponent<T>();
-    }
-
     // J1: the content downloads, the text says so and the Start scene loads.
     [Fact]
     public void DownloadFinishesAndEntersStart()
     {
         Play.Start("Download");
-        Text text = Get<Text>("Canvas/Text");
+        Text text = Play.Get<Text>("Canvas/Text");
         Play.Do("wait 0.06");
         Assert.Equal("下载完成,正在加载场景！", text.text);
         Play.Do("wait 0.1");
@@ -55,8 +50,8 @@ public class StartFlowTests
         PlayerPrefs.SetString("AudioSwitch", "True");
         Load.nextSceneName = null;
         Play.Do("scene Start", "wait 2.9");
-        AudioSource cry = Get<AudioSource>("Cry");
-        Assert.True(cry.mute && Get<AudioSource>("Intro").mute);
+        AudioSource cry = Play.Get<AudioSource>("Cry");
+        Assert.True(cry.mute && Play.Get<AudioSource>("Intro").mute);
         Assert.False(cry.isPlaying);
         Play.Do("wait 0.2");
         Assert.True(cry.isPlaying);
@@ -84,8 +79,8 @@ public class StartFlowTests
         Load.nextSceneName = "HuaWei";
         Play.Do("scene Loading");
         Assert.Equal(0, PlayerPrefs.GetInt("ReturntoLearn"));
-        Assert.DoesNotContain("Loading_TIPS", Get<Text>("Tip").text);
-        Assert.EndsWith("%", Get<Text>("Progress").text);
+        Assert.DoesNotContain("Loading_TIPS", Play.Get<Text>("Tip").text);
+        Assert.EndsWith("%", Play.Get<Text>("Progress").text);
         Play.Do("wait 0.1");
         Assert.NotNull(Host.Find("HuaWeiLoad"));
     }
@@ -98,7 +93,7 @@ public class StartFlowTests
         Load.nextSceneName = "Nowhere";
         // The first change comes when game time reaches 2.5 s, then one every 2.5 s.
         Play.Do("seed 1", "scene Loading", "wait 2.5");
-        Text tip = Get<Text>("Tip");
+        Text tip = Play.Get<Text>("Tip");
         var seen = new System.Collections.Generic.HashSet<string> { tip.text };
         for (int i = 0; i < 4; i++)
         {
@@ -117,9 +112,9 @@ public class StartFlowTests
     {
         Play.Start("Start");
         Play.Do("wait 2.5", "click Traditional");
-        Assert.Equal("恐龍樂園", Get<Text>("Title").text);
+        Assert.Equal("恐龍樂園", Play.Get<Text>("Title").text);
         Play.Do("click Simplified");
-        Assert.Equal("恐龙乐园", Get<Text>("Title").text);
+        Assert.Equal("恐龙乐园", Play.Get<Text>("Title").text);
         string log = Play.Capture(() => Assert.Equal("NoSuchKey", Language.GetInstance().GetTextByKey("NoSuchKey")));
         Assert.Contains("[error]", log);
     }

@@ -4,11 +4,6 @@ using Xunit;
 
 public class ViewerTests
 {
-    static T Get<T>(string name) where T : Component
-    {
-        return Host.Find(name).GetComponent<T>();
-    }
-
     // J6: ten buttons with translated names; ids 0 and 1 open, the rest locked (lock, colour, locked art).
     [Fact]
     public void ListShowsTranslatedNamesAndLocks()
@@ -76,7 +71,7 @@ public class ViewerTests
     {
         Play.Start("GamePlay");
         Play.Do("wait 0.2", "click BtnDinosaur(Clone)#2");
-        AudioSource source = Get<AudioSource>("AudioController/AudioSource");
+        AudioSource source = Play.Get<AudioSource>("AudioController/AudioSource");
         string[] buttons = { "BtnZhengTi", "BtnShiXing", "BtnTiXing" };
         string[] clips = { "Audio/BanWangLong_Overall", "Audio/BanWangLong_Feeding", "Audio/BanWangLong_Tip" };
         for (int i = 0; i < 3; i++)
@@ -93,8 +88,8 @@ public class ViewerTests
     {
         Play.Start("GamePlay");
         Play.Do("wait 0.2", "slide Slider 0.6", "click BtnZhengTi", "wait 0.1", "click BtnMute");
-        AudioSource source = Get<AudioSource>("AudioController/AudioSource");
-        AudioSource cry = Get<AudioSource>("AudioJiaoSheng");
+        AudioSource source = Play.Get<AudioSource>("AudioController/AudioSource");
+        AudioSource cry = Play.Get<AudioSource>("AudioJiaoSheng");
         Assert.Equal(0.6f, PlayerPrefs.GetFloat("AudioVolume"));
         Assert.Equal(0.6f, source.volume, 3);
         Assert.Equal(0.3f, cry.volume, 3);
@@ -105,10 +100,10 @@ public class ViewerTests
         Assert.Equal("False", PlayerPrefs.GetString("AudioSwitch"));
         Assert.False(source.mute || cry.mute);
         Play.Do("click BtnMute", "scene GamePlay", "wait 0.1");
-        source = Get<AudioSource>("AudioController/AudioSource");
-        Assert.Equal(0.6f, Get<Slider>("Slider").value, 3);
-        Assert.Equal(0.3f, Get<AudioSource>("AudioJiaoSheng").volume, 3);
-        Assert.True(source.mute && Get<AudioSource>("AudioJiaoSheng").mute);
+        source = Play.Get<AudioSource>("AudioController/AudioSource");
+        Assert.Equal(0.6f, Play.Get<Slider>("Slider").value, 3);
+        Assert.Equal(0.3f, Play.Get<AudioSource>("AudioJiaoSheng").volume, 3);
+        Assert.True(source.mute && Play.Get<AudioSource>("AudioJiaoSheng").mute);
     }
 
     // J11: the leaf dragged onto the mouth sticks there, the hints hide, "zui" plays, the leaf hides 1 s later.
@@ -122,7 +117,7 @@ public class ViewerTests
         Play.Do("press ShuYe", "moveto zuiba", "release");
         Assert.Equal("zuiba", Host.Find("ShuYe").transform.parent.name);
         Assert.False(Host.Find("TuoDongTip").activeSelf || Host.Find("TuoDongImage").activeSelf);
-        Assert.True(Get<Animation>("SanJiaoLong_Habit(Clone)/Head").IsPlaying("zui"));
+        Assert.True(Play.Get<Animation>("SanJiaoLong_Habit(Clone)/Head").IsPlaying("zui"));
         Play.Do("wait 0.9");
         Assert.True(Host.Find("ShuYe").activeSelf);
         Play.Do("wait 0.2");
@@ -136,9 +131,9 @@ public class ViewerTests
         Play.Start("GamePlay");
         Play.Do("wait 0.2", "click BtnParts", "wait 0.1");
         Assert.True(Host.Find("SanJiaoLong_Parts(Clone)").activeSelf);
-        Assert.Equal(Language.GetInstance().GetTextByKey("Part_Horn"), Get<Text>("PartName").text);
-        Assert.Equal("Audio/SanJiaoLong_Part0", Get<AudioSource>("PartAudio").clip.name);
-        Assert.True(Get<AudioSource>("PartAudio").isPlaying);
+        Assert.Equal(Language.GetInstance().GetTextByKey("Part_Horn"), Play.Get<Text>("PartName").text);
+        Assert.Equal("Audio/SanJiaoLong_Part0", Play.Get<AudioSource>("PartAudio").clip.name);
+        Assert.True(Play.Get<AudioSource>("PartAudio").isPlaying);
         Transform camera = Host.Find("MainCamera").transform;
         Play.Do("press Part_Horn", "moveto Part_Frill", "release");
         Assert.True(camera.position.x < -1f);
