@@ -31,7 +31,8 @@ public static class ARGameScene
             Build.Add<EventSystem>("EventSystem");
             SphereCollider playArea = Build.Add<SphereCollider>("PlayArea");
             playArea.isTrigger = true;
-            playArea.radius = 100;
+            // Dinosaurs start within about 27 units and walk 3 units/s from 8 s: a walker leaves it before its 40 s end.
+            playArea.radius = 50;
             Transform canvas = Build.Obj("Canvas").transform;
 
             AudioController audio = Build.Add<AudioController>("AudioController");
@@ -57,7 +58,7 @@ public static class ARGameScene
             ui.Image_drag = Build.Inactive("Image_drag", canvas);
             ui.LiWuChouFU = Build.Inactive("LiWuChouFU", canvas);
             ui.HeZhaoLong = Build.Inactive("HeZhaoLong", canvas);
-            ui.audioSource = Build.Audio("QuizAudio", ui.transform);
+            ui.audioSource = audio.audioSource;
             ui.audioClip = new AudioClip[4];
             for (int i = 0; i < ui.audioClip.Length; i++)
             {

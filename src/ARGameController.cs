@@ -300,23 +300,18 @@ public class ARGameController : MonoBehaviour
 
     public static int Rand(int[] rate, int total) //传入两个参数,概率分子列表跟全体概率
     {
-        // r runs 1..total inclusive. With the strict "<" below, index 0 wins for r in 1..21 (21
-        // values, not 22), and each later weight likewise loses one value to its successor's
-        // range.
         int r = UnityEngine.Random.Range(1, total + 1); //生成1到总数间的一个随机数
         int begin = 0; //初始位置为0
 
         for (int i = 0; i < rate.Length; i++)   //遍历循环
         {
             begin += rate[i];//叠加前面的概率，累加让列表后面的数变大
-            if (r < begin)
+            if (r <= begin)
             {
                 return i;
             }
         }
 
-        // Reached only when r equals the full sum (r == 100 here), so that draw falls back to
-        // index 0, which gives index 0 one extra chance in 100.
         return 0;
     }
 
@@ -562,11 +557,8 @@ public class ARGameController : MonoBehaviour
 		int dan = PlayerPrefs.GetInt(DaiTi + JiLuNum);
 		PlayerPrefs.SetInt(DaiTi + JiLuNum, ++dan);
         //列表减
+        CloneLongJiaoShengList.RemoveAt(CloneLongList.IndexOf(dragGameObject.gameObject));
         CloneLongList.Remove(dragGameObject.gameObject);
-
-        // Uses the index recorded on tap, so the cry removed matches the clone removed only while
-        // both lists stay in step.
-        CloneLongJiaoShengList.Remove(CloneLongJiaoShengList[ARUIController.Instance.AudioNum]);
 
         Destroy(dragGameObject.gameObject);
         //出新的龙
@@ -646,7 +638,8 @@ public class ARGameController : MonoBehaviour
 	public void OnCloseTiMuKuang()
 	{
         ARUIController.Instance.PanelWenTi.gameObject.SetActive(false);
-        dragGameObject.gameObject.SetActive(true);
+        if (dragGameObject != null)
+            dragGameObject.gameObject.SetActive(true);
         //点击关闭时声音取消
            audioController.audioSource.Stop();
         daan.text = "";

@@ -71,14 +71,14 @@ public class Move : MonoBehaviour
         yield return new WaitForSeconds(waitTime);
         Debug.Log("出现新的*****************");
         ARGameController.Instance.CreatLong();
-        // Its cry leaves too, so the two lists stay in step.
-        ARGameController.Instance.CloneLongJiaoShengList.RemoveAt(ARGameController.Instance.CloneLongList.IndexOf(gameObject));
-        ARGameController.Instance.CloneLongList.Remove(this.gameObject);
     }
     private void OnTriggerExit(Collider other)
     {
         // Runs on the controller: this object's own coroutines stop when it is hidden below.
         ARGameController.Instance.StartCoroutine(shengcheng(3));
+        // It leaves both lists before it is destroyed, its cry too, so the two lists stay in step.
+        ARGameController.Instance.CloneLongJiaoShengList.RemoveAt(ARGameController.Instance.CloneLongList.IndexOf(gameObject));
+        ARGameController.Instance.CloneLongList.Remove(this.gameObject);
         Debug.Log("出去了---------------------------");
         gameObject.SetActive(false);
         Destroy(this.gameObject);

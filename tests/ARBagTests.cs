@@ -15,7 +15,7 @@ public class ARBagTests
     public void BagShowsPiecesAndPictureBook()
     {
         Play.Start("ARGame");
-        Play.Do("click BagBtn");
+        Assert.DoesNotContain("[error]", Play.Do("click BagBtn"));
         Assert.True(Active("Bag") && Active("beibaodiyi") && Active("HeQian_0") && Active("TuJianH_0"));
         Assert.False(Active("DinosaurImage_0/Piece_0") || Active("TuJian_0"));
         Play.Do("click beibaodiyi_Btn", "key A", "key A", "key A", "key A", "click Dan", "click BagBtn");
@@ -70,7 +70,7 @@ public class ARBagTests
         Play.Do("click Lingqu");
         Assert.Equal("DaiTi_" + prize + " = 1", Prefs("DaiTi_" + prize));
         Assert.Contains("interactable=False", Play.Show("Liwuhe"));
-        Assert.Contains("clip=Audio/Prize playing=True", Play.Show("QuizAudio"));
+        Assert.Contains("clip=Audio/Prize playing=True", Play.Show("AudioSource"));
         Assert.False(Active("LiWuChouFU"));
         Assert.True(Host.Find("Prize_" + prize).activeSelf);
         Play.Do("wait 3");

@@ -19,7 +19,10 @@ public class ARGameTests
         Enumerable.Range(0, Host.Find("DinosaurParent").transform.childCount)
             .Select(i => Host.Find("DinosaurParent").transform.GetChild(i)).ToArray();
 
-    // J13: three dinosaurs by the weights; they move after 8 s; the flying one is replaced after 10 s, the rest after 40 s.
+    static AudioClip CryOf(GameObject dinosaur) => ARGameController.Instance.LongJiaoSheng[dinosaur.GetComponent<LongNum>().Num];
+
+    // J13: three dinosaurs by the weights (each its percent chance); they move after 8 s; the flying one is replaced
+    // after 10 s, the walkers have left the play area by 40 s.
     [Fact]
     public void DinosaursAppearByWeightWanderAndAreReplaced()
     {
@@ -41,21 +44,23 @@ public class ARGameTests
         Assert.True(first.All(d => d == null));
         Assert.Equal(3, Dinosaurs().Length);
         Assert.Equal(3, game.CloneLongList.Count(d => d != null));
+        Assert.Equal(1, ARGameController.Rand(new[] { 0, 1 }, 1)); // a weight of 0 is never drawn
     }
 
-    // J13: a dinosaur that leaves the play area's trigger goes, and a new one comes 3 s later.
+    // J13: a dinosaur that walks out of the play area's trigger leaves both lists at once; new ones come 3 s later.
     [Fact]
     public void DinosaurLeavingThePlayAreaIsReplaced()
     {
         ARGameController game = StartARGame(3);
         Transform gone = Dinosaurs()[0];
-        gone.position = new Vector3(0, 0, 500); // wandered off
-        Play.Do("wait 0.1");
+        Play.Do("wait 30.7");
         Assert.True(gone == null);
         Assert.Equal(2, Dinosaurs().Length);
-        Play.Do("wait 3");
+        Assert.Equal(2, game.CloneLongList.Count);
+        Assert.Equal(2, game.CloneLongJiaoShengList.Count);
+        Play.Do("wait 5.3");
         Assert.Equal(3, Dinosaurs().Length);
-        Assert.Equal(3, game.CloneLongList.Count);
+        Assert.Equal(game.CloneLongList.Select(CryOf), game.CloneLongJiaoShengList);
     }
 
     // J14: a tap hides the tip and the dinosaur, opens its question with a toggle per option, plays its audio.
@@ -70,8 +75,8 @@ public class ARGameTests
         Assert.Contains("text=\"甲龙的尾巴末端有什么？<size=35>(单选题)</size>\"", Play.Show("PanelWenTi/WenTi"));
         Assert.Equal(4, Host.Find("ChoiceTransform").transform.childCount);
         Assert.Contains("text=\"尾锤\"", Play.Show("ChoiceToggle(Clone)/Label"));
-        Assert.Equal("Audio/Question_3", Play.Get<AudioSource>("QuizAudio").clip.name);
-        Assert.True(Play.Get<AudioSource>("QuizAudio").isPlaying);
+        Assert.Equal("Audio/Question_3", Play.Get<AudioSource>("AudioSource").clip.name);
+        Assert.True(Play.Get<AudioSource>("AudioSource").isPlaying);
     }
 
     // J15: the right option and OK save a piece, replace the dinosaur, save mi and show the translated bag tip for 2 s.
@@ -98,12 +103,13 @@ public class ARGameTests
         StartARGame(4);
         Play.Do("tap RouJiLong(Clone)", "click ChoiceToggle(Clone)", "click PanelWenTi/OK", "wait 0.1");
         Assert.StartsWith("PanelCuowu active", Play.Show("PanelCuowu"));
-        Assert.Equal("Audio/Wrong", Play.Get<AudioSource>("QuizAudio").clip.name);
+        Assert.Equal("Audio/Wrong", Play.Get<AudioSource>("AudioSource").clip.name);
         Assert.Equal("DaiTi_7 = (none)", Host.Do("prefs DaiTi_7"));
         Play.Do("click PanelWenTi/Answer");
         Assert.Contains("text=\"AC\"", Play.Show("daan"));
         Assert.StartsWith("daan_wenzi active", Play.Show("daan_wenzi"));
         Play.Do("click TiMuKuangClose");
+        Assert.False(Play.Get<AudioSource>("AudioSource").isPlaying);
         Assert.StartsWith("PanelWenTi inactive", Play.Show("PanelWenTi"));
         Assert.StartsWith("RouJiLong(Clone) active", Play.Show("RouJiLong(Clone)"));
     }
@@ -112,12 +118,12 @@ public class ARGameTests
     [Fact]
     public void FirstCatchSpawnsThreeMore()
     {
-        ARGameController game = StartARGame(15);
+        ARGameController game = StartARGame(35);
         PlayerPrefs.SetInt("OneFirst", 1);
-        Play.Do("tap BanWangLong(Clone)", "click ChoiceToggle(Clone)", "click PanelWenTi/OK", "wait 0.1");
+        Play.Do("tap BanWangLong(Clone)", "click ChoiceToggle(Clone)#2", "click PanelWenTi/OK", "wait 0.1");
         Assert.Equal(5, Dinosaurs().Length);
         Assert.Equal("OneFirst = 2", Host.Do("prefs OneFirst"));
-        Assert.Same(ARUIController.Instance.audioClip[3], Play.Get<AudioSource>("QuizAudio").clip);
+        Assert.Same(ARUIController.Instance.audioClip[3], Play.Get<AudioSource>("AudioSource").clip);
     }
 
     // J16: after a wrong answer, DaTi shows loading, the full-screen ad loads and shows, the error panel and loading close.
@@ -136,21 +142,26 @@ public class ARGameTests
         Assert.StartsWith("PanelWenTi active", Play.Show("PanelWenTi"));
     }
 
-    // J17: every 12 s while not muted, Num goes 0, 1, 2, 0 and that dinosaur's cry plays; muted, it stays.
+    // J17: every 12 s while not muted, Num steps round 0, 1, 2 and the cry of that wandering dinosaur plays, also after
+    // a catch with the flying one ending while the quiz was open; muted, it stays and a tapped question plays muted.
     [Fact]
     public void CriesPlayInTurnUnlessMuted()
     {
-        ARGameController game = StartARGame(3);
+        ARGameController game = StartARGame(7);
         AudioSource cry = Play.Get<AudioSource>("AudioJiaoSheng");
-        foreach (int num in new[] { 1, 2, 0 })
+        Play.Do("tap AMaJiaLong(Clone)", "wait 10", "click ChoiceToggle(Clone)#4", "click PanelWenTi/OK", "wait 2");
+        Assert.Equal("DaiTi_5 = 1", Host.Do("prefs DaiTi_5"));
+        Assert.Equal(game.CloneLongList.Select(CryOf), game.CloneLongJiaoShengList);
+        foreach (int num in new[] { 2, 0, 1 })
         {
             Play.Do("wait 12");
             Assert.Equal(num, ARUIController.Instance.Num);
-            Assert.Same(game.CloneLongJiaoShengList[num], cry.clip);
+            Assert.Same(CryOf(game.CloneLongList[num]), cry.clip);
             Assert.True(cry.isPlaying);
         }
-        Assert.Same(game.LongJiaoSheng[Dinosaurs()[0].GetComponent<LongNum>().Num], cry.clip);
-        Play.Do("click Mute", "wait 12.1");
-        Assert.Equal(0, ARUIController.Instance.Num);
+        Play.Do("click Mute", "tap SanJiaoLong(Clone)#3");
+        Assert.Matches("clip=Audio/Question_\\d+ playing=True mute=True", Play.Show("AudioSource"));
+        Play.Do("wait 12.1");
+        Assert.Equal(1, ARUIController.Instance.Num);
     }
 }
