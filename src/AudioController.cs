@@ -39,6 +39,7 @@ public class AudioController : MonoBehaviour {
         {
             Off = PlayerPrefs.GetString("AudioSwitch");
         }
+        isOn = bool.Parse(Off);
         if (!(AudioToggle == null))
         {
             AudioToggle.isOn = !bool.Parse(Off);
@@ -65,10 +66,6 @@ public class AudioController : MonoBehaviour {
         }
     }
 
-    /// <summary>
-    /// isOn is not loaded from prefs in Start, so the first press after launch always mutes,
-    /// whatever mute state was saved.
-    /// </summary>
     public void SetMite() //静音按钮
     {
         if (isOn)

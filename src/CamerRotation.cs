@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Orbits the camera round target while the pointer drags.
+/// Orbits the camera round target while the pointer drags and target shows; otherwise the camera
+/// stays where the scene placed it.
 /// </summary>
 public class CamerRotation : MonoBehaviour
 {
@@ -9,16 +10,22 @@ public class CamerRotation : MonoBehaviour
     public Transform target;
     public float speed = 0.3f;
     private Vector3 lastMousePosition;
+    private Vector3 startPosition;
+    private Quaternion startRotation;
 
     void Awake()
     {
         Instance = this;
+        startPosition = transform.position;
+        startRotation = transform.rotation;
     }
 
     void Update()
     {
-        if (target == null)
+        if (target == null || !target.gameObject.activeInHierarchy)
         {
+            transform.position = startPosition;
+            transform.rotation = startRotation;
             return;
         }
         if (Input.GetMouseButtonDown(0))

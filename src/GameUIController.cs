@@ -20,6 +20,9 @@ public class GameUIController : MonoBehaviour
     public GameObject BtnDinosaurPrefab;
     public Transform BtnDinosaurParent;
     private bool BInit;
+    private Transform leaf, leafParent;
+    private Vector3 leafPosition;
+    private Quaternion leafRotation;
 
     void Awake()
     {
@@ -38,6 +41,11 @@ public class GameUIController : MonoBehaviour
             return;
         }
         BInit = true;
+        // Where the scene placed the leaf; each feeding puts it back there.
+        leaf = GameController.Instance.ShuYe.transform;
+        leafParent = leaf.parent;
+        leafPosition = leaf.localPosition;
+        leafRotation = leaf.localRotation;
         var datas = ExcelDataManager.Instance.mDinosaurDataSerialize.mDinosaurDatas;
         for (int i = 0; i < datas.Count; i++)
         {
@@ -50,20 +58,45 @@ public class GameUIController : MonoBehaviour
     public void OnClickDinosaurBtn(DinosaurData data)
     {
         CurDinosaurData = data;
+        ShowFeeding(false);
+        Hide(GameController.Instance.CurDinosaurParts);
         GameController.Instance.SetCurDinosaur(data);
     }
 
     public void OnClickFeedingBtn()
     {
+        Hide(GameController.Instance.CurDinosaurParts);
         GameController.Instance.SetCurDinosaurHabit(CurDinosaurData);
-        GameController.Instance.ShuYe.SetActive(true);
-        TuoDongTip.SetActive(true);
-        TuoDongImage.SetActive(true);
+        leaf.parent = leafParent;
+        leaf.localPosition = leafPosition;
+        leaf.localRotation = leafRotation;
+        ShowFeeding(true);
     }
 
     public void OnClickPartsBtn()
     {
+        ShowFeeding(false);
+        Hide(GameController.Instance.RotateLong);
+        Hide(GameController.Instance.FeedingHabitDinosaur);
         GameController.Instance.SetCurDinosaurParts(CurDinosaurData);
+    }
+
+    /// <summary>
+    /// The leaf and both drag hints show in the feeding view only.
+    /// </summary>
+    void ShowFeeding(bool show)
+    {
+        leaf.gameObject.SetActive(show);
+        TuoDongTip.SetActive(show);
+        TuoDongImage.SetActive(show);
+    }
+
+    static void Hide(Component view)
+    {
+        if (view != null)
+        {
+            view.gameObject.SetActive(false);
+        }
     }
 
     public void ShowLoading()

@@ -25,7 +25,7 @@ public class ViewerTests
         }
     }
 
-    // J7: a button shows only its model, turning 20°/s; showing it again reuses the same object.
+    // J7: a button shows only its model, turning 20°/s; showing it again reuses the same object; after the parts view too.
     [Fact]
     public void ShowingADinosaurTurnsItAndReusesTheModel()
     {
@@ -42,6 +42,9 @@ public class ViewerTests
         Assert.Same(first, Host.Find("SanJiaoLong(Clone)"));
         Assert.True(first.activeSelf);
         Assert.False(second.gameObject.activeSelf);
+        Play.Do("click BtnParts", "wait 0.1", "click BtnDinosaur(Clone)#2", "wait 0.1");
+        Assert.True(second.gameObject.activeSelf);
+        Assert.False(first.activeSelf || Host.Find("SanJiaoLong_Parts(Clone)").activeSelf);
     }
 
     // J8: a locked button plays the reward video; the reward saves Lock5 and unlocks that button only.
@@ -82,7 +85,8 @@ public class ViewerTests
         }
     }
 
-    // J10: the slider saves the volume (cry at half); mute saves "True", mutes and clears, again "False"; a new start restores.
+    // J10: the slider saves the volume (cry at half); mute saves "True", mutes and clears, again "False"; a new start
+    // restores, and one press then unmutes.
     [Fact]
     public void VolumeAndMuteAreSavedAndRestored()
     {
@@ -101,36 +105,56 @@ public class ViewerTests
         Assert.False(source.mute || cry.mute);
         Play.Do("click BtnMute", "scene GamePlay", "wait 0.1");
         source = Play.Get<AudioSource>("AudioController/AudioSource");
+        cry = Play.Get<AudioSource>("AudioJiaoSheng");
         Assert.Equal(0.6f, Play.Get<Slider>("Slider").value, 3);
-        Assert.Equal(0.3f, Play.Get<AudioSource>("AudioJiaoSheng").volume, 3);
-        Assert.True(source.mute && Play.Get<AudioSource>("AudioJiaoSheng").mute);
+        Assert.Equal(0.3f, cry.volume, 3);
+        Assert.True(source.mute && cry.mute);
+        Play.Do("click BtnMute");
+        Assert.Equal("False", PlayerPrefs.GetString("AudioSwitch"));
+        Assert.False(source.mute || cry.mute);
     }
 
-    // J11: the leaf dragged onto the mouth sticks there, the hints hide, "zui" plays, the leaf hides 1 s later.
+    // J11: each feeding (another dinosaur, the same again) shows the leaf at its start; dragged onto the mouth it sticks
+    // there, the hints hide, "zui" plays, the leaf hides 1 s later. Leaving the view hides the leaf and the hints.
     [Fact]
     public void FeedingTheLeafPlaysTheMouthAnimation()
     {
         Play.Start("GamePlay");
-        Play.Do("wait 0.2", "click BtnFeeding", "wait 0.1");
-        Assert.False(Host.Find("SanJiaoLong(Clone)").activeSelf);
-        Assert.True(Host.Find("ShuYe").activeSelf && Host.Find("TuoDongTip").activeSelf && Host.Find("TuoDongImage").activeSelf);
-        Play.Do("press ShuYe", "moveto zuiba", "release");
-        Assert.Equal("zuiba", Host.Find("ShuYe").transform.parent.name);
-        Assert.False(Host.Find("TuoDongTip").activeSelf || Host.Find("TuoDongImage").activeSelf);
-        Assert.True(Play.Get<Animation>("SanJiaoLong_Habit(Clone)/Head").IsPlaying("zui"));
-        Play.Do("wait 0.9");
-        Assert.True(Host.Find("ShuYe").activeSelf);
         Play.Do("wait 0.2");
-        Assert.False(Host.Find("ShuYe").activeSelf);
+        Transform leaf = Host.Find("ShuYe").transform;
+        Vector3 start = leaf.position;
+        foreach (string dinosaur in new[] { "SanJiaoLong", "BanWangLong", "SanJiaoLong" })
+        {
+            Play.Do("click BtnDinosaur(Clone)#" + (dinosaur == "SanJiaoLong" ? 1 : 2), "wait 0.1", "click BtnFeeding", "wait 0.1");
+            Assert.False(Host.Find(dinosaur + "(Clone)").activeSelf);
+            Assert.True(leaf.gameObject.activeSelf && Host.Find("TuoDongTip").activeSelf && Host.Find("TuoDongImage").activeSelf);
+            Assert.Null(leaf.parent);
+            Assert.Equal(start, leaf.position);
+            Play.Do("press ShuYe", "moveto zuiba", "release");
+            Assert.Same(Host.Find(dinosaur + "_Habit(Clone)/Head/zuiba").transform, leaf.parent);
+            Assert.False(Host.Find("TuoDongTip").activeSelf || Host.Find("TuoDongImage").activeSelf);
+            Assert.True(Play.Get<Animation>(dinosaur + "_Habit(Clone)/Head").IsPlaying("zui"));
+            Play.Do("wait 0.9");
+            Assert.True(leaf.gameObject.activeSelf);
+            Play.Do("wait 0.2");
+            Assert.False(leaf.gameObject.activeSelf);
+        }
+        foreach (string leave in new[] { "BtnDinosaur(Clone)#2", "BtnParts" })
+        {
+            Play.Do("click BtnFeeding", "click " + leave);
+            Assert.False(leaf.gameObject.activeSelf || Host.Find("TuoDongTip").activeSelf || Host.Find("TuoDongImage").activeSelf);
+        }
     }
 
-    // J12: the parts model shows, the panel names part 0 and plays its audio, the camera orbits while dragged.
+    // J12: the parts model alone shows, the panel names part 0 and plays its audio, the camera orbits while dragged;
+    // leaving the view puts the camera back and it stays there; after an orbit the leaf still reaches the mouth.
     [Fact]
     public void PartsViewNamesThePartAndTheCameraOrbits()
     {
         Play.Start("GamePlay");
         Play.Do("wait 0.2", "click BtnParts", "wait 0.1");
         Assert.True(Host.Find("SanJiaoLong_Parts(Clone)").activeSelf);
+        Assert.False(Host.Find("SanJiaoLong(Clone)").activeSelf);
         Assert.Equal(Language.GetInstance().GetTextByKey("Part_Horn"), Play.Get<Text>("PartName").text);
         Assert.Equal("Audio/SanJiaoLong_Part0", Play.Get<AudioSource>("PartAudio").clip.name);
         Assert.True(Play.Get<AudioSource>("PartAudio").isPlaying);
@@ -139,5 +163,17 @@ public class ViewerTests
         Assert.True(camera.position.x < -1f);
         Assert.Equal(10f, camera.position.magnitude, 2);
         Assert.Equal(0f, Vector3.Dot(camera.forward, camera.position.normalized) + 1f, 2);
+        Play.Do("click BtnDinosaur(Clone)#2", "wait 0.1");
+        Assert.Equal(new Vector3(0, 0, -10), camera.position);
+        Play.Do("press Part_Horn", "moveto Part_Frill", "release");
+        Assert.Equal(new Vector3(0, 0, -10), camera.position);
+        Assert.Equal(1f, camera.forward.z, 3);
+        Play.Do("click BtnParts", "wait 0.1", "press Part_Leg", "moveto Part_Head", "release");
+        Assert.True(camera.position.x < -1f);
+        Play.Do("click BtnFeeding", "wait 0.1");
+        Assert.False(Host.Find("BanWangLong_Parts(Clone)").activeSelf);
+        Play.Do("press ShuYe", "moveto zuiba", "release", "click BtnParts");
+        Assert.Equal("zuiba", Host.Find("ShuYe").transform.parent.name);
+        Assert.False(Host.Find("BanWangLong_Habit(Clone)").activeSelf);
     }
 }
