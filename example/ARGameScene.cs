@@ -13,9 +13,10 @@ public static class ARGameScene
     // Flying dinosaurs carry BirdDinosaur (a 10 s life) instead of Move.
     static readonly int[] Flying = { (int)DinosaurType.ZhongHuaLong };
 
-    public static void Register()
+    // One quiz model per dinosaur row, under its DaTiResourceID path, and the viewer's models and feeding views.
+    static void Prefabs()
     {
-        // One quiz model per dinosaur row, under its DaTiResourceID path.
+        GamePlayScene.Prefabs();
         var dinosaurs = Build.Table<DinosaurDataSerialize>("DinosaurDataSerialize");
         var paths = Build.Table<ResourcePathSerialize>("ResourcePathSerialize");
         foreach (DinosaurData row in dinosaurs.mDinosaurDatas)
@@ -24,9 +25,13 @@ public static class ARGameScene
             int type = row.Id;
             Engine.RegisterPrefab(key, () => QuizModel(Path.GetFileName(key), type));
         }
+    }
 
+    public static void Register()
+    {
         Engine.RegisterScene("ARGame", () =>
         {
+            Prefabs();
             Build.Add<Camera>("Main Camera").gameObject.tag = "MainCamera";
             Build.Add<EventSystem>("EventSystem");
             SphereCollider playArea = Build.Add<SphereCollider>("PlayArea");

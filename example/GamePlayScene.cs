@@ -9,10 +9,11 @@ using UnityEngine.UI;
 // model (GameController), narration, volume and mute (AudioController), the feeding view with the
 // leaf (Drop) and the parts view (DinosaurPartsPanel, CamerRotation). The camera looks along +z
 // from (0, 0, -10) at the models at the origin; the leaf and the mouth are at the same depth.
-// Models/*, Habit/* and Parts/* are registered here for every dinosaur row (ARGame loads the first two too).
+// Models/*, Habit/* and Parts/* are registered for every dinosaur row when the scene is built, as the tables
+// come from the content, which may not be there at the host's start (ARGame loads the first two too).
 public static class GamePlayScene
 {
-    public static void Register()
+    public static void Prefabs()
     {
         var dinosaurs = Build.Table<DinosaurDataSerialize>("DinosaurDataSerialize");
         var paths = Build.Table<ResourcePathSerialize>("ResourcePathSerialize");
@@ -25,9 +26,13 @@ public static class GamePlayScene
             Engine.RegisterPrefab(paths.GetResourcePathData(row.AnimationID).Path, () => Habit(name + "_Habit"));
             Engine.RegisterPrefab(paths.GetResourcePathData(row.PartsResourceID).Path, () => Parts(name + "_Parts", partNames));
         }
+    }
 
+    public static void Register()
+    {
         Engine.RegisterScene("GamePlay", () =>
         {
+            Prefabs();
             Build.Add<EventSystem>("EventSystem");
             Camera camera = Build.Add<Camera>("MainCamera");
             camera.gameObject.tag = "MainCamera";

@@ -22,6 +22,7 @@ public static class StartScenes
             Transform canvas = Build.Obj("Canvas").transform;
             AudioJiao audioJiao = Build.Add<AudioJiao>("AudioJiao");
             audioJiao.audioSource = Build.Audio("Intro", audioJiao.transform, Build.Clip("intro", 6));
+            audioJiao.audioSource.Play(); // Play On Awake, as the scene has it
             audioJiao.audioSourceJiao = Build.Audio("Cry", audioJiao.transform, Build.Clip("cry", 2));
             Build.Button("TiaoGuo", canvas, audioJiao.TiaoGuo);
             UIManager uiManager = Build.Add<UIManager>("UIManager");

@@ -10,7 +10,10 @@ public class QuizFurTests
     public void TextQuizLoadsGradesAndShowsTheRightLetter()
     {
         Play.Start("Quiz");
-        Play.Do("wait 0.1", "click Simplified", "click AMJL");
+        Play.Do("wait 0.1", "click Traditional", "click AMJL");
+        Assert.Contains("text=\"阿馬加龍的脖子上有兩排長長的棘刺。\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
+        Assert.Contains("text=\"對\"", Play.Show("A/Label"));
+        Play.Do("click Simplified", "click AMJL");
         Assert.Contains("text=\"阿马加龙的脖子上有两排长长的棘刺。\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
         Assert.Contains("text=\"对\"", Play.Show("A/Label"));
         Assert.StartsWith("C inactive", Play.Show("C"));
@@ -27,7 +30,8 @@ public class QuizFurTests
             .GetValue(Play.Get<newAnswerQuestion>("newAnswerQuestion"));
         Assert.Equal(2, drawn.Length);
         Assert.NotEqual(drawn[0][0], drawn[1][0]);
-        Assert.Contains("text=\"" + drawn[0][1] + "\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
+        Assert.Contains("text=\"槽齿龙主要吃什么？\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
+        Assert.Contains("text=\"树叶\"", Play.Show("A/Label"));
         Assert.StartsWith(drawn[0].Length == 7 ? "D active" : "D inactive", Play.Show("D"));
     }
 

@@ -18,17 +18,21 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("AudioJiao"));
     }
 
-    // J1: without the content folder the download fails, is logged and tried again.
+    // J1: without the content folder the host starts, the download fails, is logged and tried again until it is back.
     [Fact]
     public void DownloadWithoutContentRetries()
     {
         Play.Start("HuaWei");
         Engine.ContentRoot = Directory.CreateTempSubdirectory().FullName;
+        GamePlayScene.Register(); // the host registers its scenes without the content too
+        ARGameScene.Register();
         string log = Play.Do("scene Download", "wait 0.1");
         Engine.ContentRoot = AppContext.BaseDirectory;
         Assert.Contains("[error] load error", log);
         Assert.True(log.Split("game start").Length > 2);
         Assert.Null(Host.Find("AudioJiao"));
+        Play.Do("wait 0.2");
+        Assert.NotNull(Host.Find("AudioJiao"));
     }
 
     // J2: the splash waits 1.5 s, then loads Start.
@@ -42,7 +46,7 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("AudioJiao"));
     }
 
-    // J3: muted when saved so; the cry at 3 s; the Loading scene for GamePlay when the intro ends.
+    // J3: muted when saved so; the intro plays, the cry at 3 s; the Loading scene for GamePlay when the intro ends.
     [Fact]
     public void IntroPlaysThenGoesToLoading()
     {
@@ -50,9 +54,9 @@ public class StartFlowTests
         PlayerPrefs.SetString("AudioSwitch", "True");
         Load.nextSceneName = null;
         Play.Do("scene Start", "wait 2.9");
-        AudioSource cry = Play.Get<AudioSource>("Cry");
-        Assert.True(cry.mute && Play.Get<AudioSource>("Intro").mute);
-        Assert.False(cry.isPlaying);
+        AudioSource cry = Play.Get<AudioSource>("Cry"), intro = Play.Get<AudioSource>("Intro");
+        Assert.True(cry.mute && intro.mute);
+        Assert.True(intro.isPlaying && !cry.isPlaying);
         Play.Do("wait 0.2");
         Assert.True(cry.isPlaying);
         Play.Do("wait 3");
