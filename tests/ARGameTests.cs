@@ -22,7 +22,7 @@ public class ARGameTests
     static AudioClip CryOf(GameObject dinosaur) => ARGameController.Instance.LongJiaoSheng[dinosaur.GetComponent<LongNum>().Num];
 
     // J13: three dinosaurs by the weights (each its percent chance); they move after 8 s; the flying one is replaced
-    // after 10 s, the walkers have left the play area by 40 s.
+    // after 10 s, a walker leaves the play area before 40 s, one that stays is replaced at 40 s.
     [Fact]
     public void DinosaursAppearByWeightWanderAndAreReplaced()
     {
@@ -40,7 +40,10 @@ public class ARGameTests
         Play.Do("wait 2");
         Assert.True(first[0] == null && first[1] != null && first[2] != null);
         Assert.Equal(3, Dinosaurs().Length);
-        Play.Do("wait 30");
+        first[2].GetComponent<Move>().MoveSpeed = 0; // it stays in the play area until its 40 s end
+        Play.Do("wait 29.4");
+        Assert.True(first[1] == null && first[2] != null);
+        Play.Do("wait 0.6");
         Assert.True(first.All(d => d == null));
         Assert.Equal(3, Dinosaurs().Length);
         Assert.Equal(3, game.CloneLongList.Count(d => d != null));
