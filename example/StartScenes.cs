@@ -34,11 +34,11 @@ public static class StartScenes
         });
         Engine.RegisterScene("Loading", () =>
         {
-            // The tip comes first: LoadScenes.Start uses its LanguageChangeText, started before it.
+            // LoadScenes comes first: its Start uses the tip's LanguageChangeText before that one's Start.
+            LoadScenes loadScenes = Build.Add<LoadScenes>("LoadScenes");
             Transform canvas = Build.Obj("Canvas").transform;
             Text tip = Build.Text("Tip", canvas);
             tip.gameObject.AddComponent<LanguageChangeText>();
-            LoadScenes loadScenes = Build.Add<LoadScenes>("LoadScenes");
             loadScenes.loadingSlider = Build.Add<Slider>("Slider", canvas);
             loadScenes.loadingText = Build.Text("Progress", canvas);
             loadScenes.loadingTip = tip;

@@ -8,8 +8,11 @@ public class BannerExample : MonoBehaviour {
   UnifiedBannerAd ad;
 
   public void LoadAndShowBanner() {
-    // Every call creates a new 375x60 banner and replaces ad, so CloseBannerAdView only reaches
-    // the most recent one.
+    // Every call creates a new 375x60 banner and replaces ad; a banner shown before is closed and
+    // its view removed first.
+    if (ad != null) {
+      CloseBannerAdView();
+    }
     ad = new UnifiedBannerAd(Constants.bannerPosId,new AdSize(375,60));
     ad.SetListener(new ExampleBannerListener());
     ad.LoadAndShowAd();

@@ -133,7 +133,7 @@ public class ClickMove : MonoBehaviour
         //射线与鼠标绑定与主相机绑定
         ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         //射线检测碰撞
-        if (Physics.Raycast(ray, out hitInfo, 10000) && !EventSystem.current.IsPointerOverGameObject())
+        if (Physics.Raycast(ray, out hitInfo, 10000) && !EventSystem.current.IsPointerOverGameObject(Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1))
         {
             // Only "Player"-tagged colliders can be dragged. Any other hit returns false and
             // leaves the drag state unchanged.

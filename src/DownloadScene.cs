@@ -29,8 +29,8 @@ public class DownloadScene : MonoBehaviour
     {
         Debug.Log("game start");
         var asyncOperation = Addressables.DownloadDependenciesAsync("remote", false);
-        var sizeOperation = Addressables.DownloadDependenciesAsync("remote", false);
-        sizeOperation.Completed += (o) => { Debug.Log("size:" + o.Result); };
+        var sizeOperation = Addressables.GetDownloadSizeAsync("remote");
+        sizeOperation.Completed += (o) => { Debug.Log("size:" + o.Result); Addressables.Release(o); };
         
         
         while (!asyncOperation.IsDone)
@@ -53,9 +53,11 @@ public class DownloadScene : MonoBehaviour
         else
         {
             Debug.LogError("load error 加载失败 不能进入场景！！重新进行加载");
-            // On failure the whole coroutine runs again, including new download requests.
+            // On failure the whole coroutine runs again, including new download requests; this
+            // run's handles are released.
             StartCoroutine(Start());
         }
+        Addressables.Release(asyncOperation);
     }
 
     private void Update()

@@ -107,8 +107,8 @@ public class GiftBox : MonoBehaviour
         {
             int number1 = PlayerPrefs.GetInt("LastLogIn");
             day = System.DateTime.Now.Day;
-            // Only the day of the month is compared. Any other value unlocks at once.
-            if (number1 != day)
+            // The saved date is compared as yyyymmdd. Any other date unlocks at once.
+            if (number1 != year * 10000 + month * 100 + day)
             {
                  GameCountTimeText.text = $"00：00";
                 Attack();

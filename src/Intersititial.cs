@@ -12,25 +12,24 @@ public class Intersititial : MonoBehaviour {
   UnifiedInterstitialAd videoAd;
   UnifiedInterstitialAd fullScreenVideoAd;
   /// <summary>
-  /// Static, so all three ads and every instance share it: any Load clears it and any OnAdLoaded
-  /// sets it. If LoadNoVideoAd finishes and LoadVideoAd then starts, ShowNoVideoAd reports waiting
-  /// until the video ad loads.
+  /// Each ad has its own listener, which records whether that ad has loaded.
   /// </summary>
-  private static bool isLoaded = false;
+  UnifiedInterstitialAdListener noVideoListener;
+  UnifiedInterstitialAdListener videoListener;
+  UnifiedInterstitialAdListener fullScreenVideoListener;
 
   public void LoadNoVideoAd() {
-    isLoaded = false;
+    noVideoListener = new UnifiedInterstitialAdListener();
     noVideoAd = new UnifiedInterstitialAd(Constants.intersititialNoVideoPosId);
-    noVideoAd.SetListener(new UnifiedInterstitialAdListener());
+    noVideoAd.SetListener(noVideoListener);
     noVideoAd.LoadAd();
   }
 
   public void ShowNoVideoAd() {
-    if (noVideoAd == null || isLoaded == false) {
+    if (noVideoAd == null || noVideoListener.isLoaded == false) {
       String log = "请先加载广告";
-      // The waiting message wins whenever isLoaded is false, even when the ad object was never
-      // created.
-      if(isLoaded == false) {
+      // The waiting message wins whenever this ad has not loaded, even when it was never created.
+      if(noVideoListener == null || noVideoListener.isLoaded == false) {
         log = "等待广告加载完成";
       }
        ToastPlugin.ToastHelper.ShowToast(log,false);
@@ -42,16 +41,16 @@ public class Intersititial : MonoBehaviour {
   }
 
   public void LoadVideoAd() {
-    isLoaded = false;
+    videoListener = new UnifiedInterstitialAdListener();
     videoAd = new UnifiedInterstitialAd(Constants.intersititialVideoPosId);
-    videoAd.SetListener(new UnifiedInterstitialAdListener());
+    videoAd.SetListener(videoListener);
     videoAd.LoadAd();
   }
 
   public void ShowVideoAd() {
-    if (videoAd == null || isLoaded == false) {
+    if (videoAd == null || videoListener.isLoaded == false) {
       String log = "请先加载广告";
-      if(isLoaded == false) {
+      if(videoListener == null || videoListener.isLoaded == false) {
         log = "等待广告加载完成";
       }
       ToastPlugin.ToastHelper.ShowToast(log,false);
@@ -63,9 +62,9 @@ public class Intersititial : MonoBehaviour {
   }
 
   public void LoadFullScreenVideoAd() {
-    isLoaded = false;
+    fullScreenVideoListener = new UnifiedInterstitialAdListener();
     fullScreenVideoAd = new UnifiedInterstitialAd(Constants.intersititialFullScreenVideoPosId);
-    fullScreenVideoAd.SetListener(new UnifiedInterstitialAdListener());
+    fullScreenVideoAd.SetListener(fullScreenVideoListener);
     // Full-screen video plays with sound.
     fullScreenVideoAd.SetVideoMuted(false);
     // Full-screen ads use LoadFullScreenAd and ShowFullScreenAd rather than LoadAd and Show.
@@ -73,9 +72,9 @@ public class Intersititial : MonoBehaviour {
   }
 
   public void ShowFullScreenVideoAd() {
-    if (fullScreenVideoAd == null || isLoaded == false) {
+    if (fullScreenVideoAd == null || fullScreenVideoListener.isLoaded == false) {
       String log = "请先加载广告";
-      if(isLoaded == false) {
+      if(fullScreenVideoListener == null || fullScreenVideoListener.isLoaded == false) {
         log = "等待广告加载完成";
       }
       ToastPlugin.ToastHelper.ShowToast(log,false);
@@ -88,9 +87,11 @@ public class Intersititial : MonoBehaviour {
 
   /// <summary>
   /// Only OnAdLoaded changes state; after OnError isLoaded stays false, so Show keeps refusing
-  /// until a later load succeeds.
+  /// until a later load of that ad succeeds.
   /// </summary>
   class UnifiedInterstitialAdListener : IUnifiedInterstitialAdListener {
+    public bool isLoaded = false;
+
     public void OnAdLoaded()      //广告加载成功
     {
       isLoaded = true;

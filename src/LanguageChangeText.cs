@@ -12,10 +12,7 @@ public class LanguageChangeText : MonoBehaviour
     void Awake()
     {
         instance = this;
-    }
-    // Start is called before the first frame update
-    void Start()
-    {
+        // Set in Awake, which runs before any Start, so LoadScenes.Start can use them.
         HardText = GetComponent<Text>();
         // Both fields refer to the same Text component on this object.
         HardText2 = GetComponent<Text>();

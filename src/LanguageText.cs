@@ -22,6 +22,12 @@ public class LanguageText : MonoBehaviour
         InitializeLanguage.instance.IsShow = true;
     }
 
+    void OnDestroy()
+    {
+        // A destroyed label leaves the list, so later language changes refresh only live ones.
+        Language.GetInstance().UnregisterLT(this);
+    }
+
     public void onLanguageChanged() 
     {
         m_Text.text = Language.GetInstance().GetTextByKey(m_Key);

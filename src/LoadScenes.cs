@@ -173,9 +173,8 @@ public class LoadRewardManager : MonoBehaviour
     }
     void LoadFail()
     {
-        // The retry runs on ARUIController.Instance, so that instance must exist when a load
-        // fails.
-        ARUIController.Instance.StartCoroutine(UpdateRewardListIE());
+        // The retry runs on this manager, which is kept across scene loads.
+        StartCoroutine(UpdateRewardListIE());
     }
 
     IEnumerator UpdateRewardListIE()

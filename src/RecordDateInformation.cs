@@ -46,7 +46,7 @@ public class RecordDateInformation : MonoBehaviour
     {
         PlayerPrefs.SetInt("LastLogIn_hour", System.DateTime.Now.Hour);
         PlayerPrefs.SetInt("LastLogIn_Minute", System.DateTime.Now.Minute);
-        PlayerPrefs.SetInt("LastLogIn", System.DateTime.Now.Day);
+        PlayerPrefs.SetInt("LastLogIn", System.DateTime.Now.Year * 10000 + System.DateTime.Now.Month * 100 + System.DateTime.Now.Day);
 
         // Requires GiftBox.instance to exist before the first save; this runs on the very first
         // Update.

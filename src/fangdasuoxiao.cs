@@ -125,13 +125,13 @@ public class fangdasuoxiao : MonoBehaviour
                 }
                 else
                 {
-                    if (scale.x == xxx * 0.5)
+                    if (scale.x <= xxx * 0.5)
                     {
                         scale.x = xxx * 0.6f;
                         scale.y = yyy * 0.6f;
                         scale.z = zzz * 0.6f;
                     }
-                    if (scale.x == xxx * 2)
+                    if (scale.x >= xxx * 2)
                     {
                         scale.x = xxx * 1.9f;
                         scale.y = yyy * 1.9f;
@@ -160,9 +160,9 @@ public class fangdasuoxiao : MonoBehaviour
     public bool CheckGameObject2()
     {
         RaycastHit hit;
-        // Casts a ray up to 10000 units from the pointer. Nothing is selected while the pointer is
-        // over UI.
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 10000) && !EventSystem.current.IsPointerOverGameObject())
+        // Casts a ray up to 10000 units from the pointer. Nothing is selected while the pointer, or
+        // on a touch screen the first finger, is over UI.
+        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 10000) && !EventSystem.current.IsPointerOverGameObject(Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1))
         {
             if (hit.collider.gameObject.tag == "Player")
             {

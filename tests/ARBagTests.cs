@@ -62,7 +62,7 @@ public class ARBagTests
     {
         Play.Start("ARGame");
         Assert.Contains("text=\"00：00\"", Play.Show("CountDown"));
-        Assert.Equal(DateTime.Now.Day + "", Prefs("LastLogIn").Split(' ').Last());
+        Assert.Equal(DateTime.Now.ToString("yyyyMMdd"), Prefs("LastLogIn").Split(' ').Last());
         Play.Do("click Liwuhe");
         int prize = AnimEND.instance.Ran_LIwu;
         Assert.Equal(new[] { "Prize_" + prize }, Enumerable.Range(0, 10).Select(i => "Prize_" + i).Where(Active));
@@ -121,7 +121,7 @@ public class ARBagTests
         Play.Do("pinch 10");
         Assert.Equal(0.15f, model.localScale.x, 3);
         Play.Do("pinch 100");
-        Assert.Equal(0.15f, model.localScale.x, 3);
+        Assert.Equal(0.19f, model.localScale.x, 3);
         // Nothing in the game sets CanMove: it is the controller's inspector value.
         ARGameController.Instance.CanMove = true;
         float depth = Camera.main.WorldToScreenPoint(model.position).z;

@@ -62,6 +62,10 @@ public class CardsAdsTests
         Assert.Contains("[gdt] GDTSDKManager.Init(YOUR_APP_ID)", log);
         Assert.Contains("showToast(\"This is a Toast\"", log);
         Assert.DoesNotContain("OnError", log);
+        // Each interstitial keeps its own loaded state: a load of another kind does not hold back a loaded one.
+        Intersititial inter = Play.Get<Intersititial>("Intersititial");
+        log = Play.Capture(() => { inter.LoadNoVideoAd(); inter.ShowVideoAd(); });
+        Assert.Contains("UnifiedInterstitialAd(YOUR_INTERSTITIAL_VIDEO_POS_ID).Show()", log);
     }
 
     // J25: without a preloaded ad a load is asked for; Init preloads; a shown ad rewards and is loaded again.

@@ -42,6 +42,12 @@ public class QuizFurTests
         Play.Start("Quiz");
         Play.Do("wait 0.1", "click AMJL", "click A", "click CML");
         Assert.DoesNotContain("已经回答", Play.Do("click A"));
+        // A question with three choices labels the third; a text ending in a line break draws no empty question.
+        Play.Get<AnswerQuestion>("AnswerQuestion").SaveTopicToArray("1*问题*甲*乙*丙*3");
+        Assert.Contains("text=\"丙\"", Play.Show("C/Label"));
+        Play.Do("click Random", "seed 4");
+        Play.Get<newAnswerQuestion>("newAnswerQuestion").SaveTopicToArray("1*问题*甲*乙*1\r");
+        Assert.Contains("text=\"问题\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
     }
 
     // J29: space for the next tip, fur material and grass; the wall pushes; the gyro camera; the ping-pong mover.

@@ -28,18 +28,30 @@ namespace HuaweiHmsDemo
         {
             Debug.LogError("MRewardLoadListener2 onRewardAdFailedToLoad");
             loadfail?.Invoke();
-            // Both outcomes close the loading overlay on each UI, after the caller's callback has
-            // run.
-            ARUIController.Instance.CloseLoading();
-            GameUIController.instance.CloseLoading();
+            // Both outcomes close the loading overlay on each UI in the scene, after the caller's
+            // callback has run.
+            if (ARUIController.Instance != null)
+            {
+                ARUIController.Instance.CloseLoading();
+            }
+            if (GameUIController.instance != null)
+            {
+                GameUIController.instance.CloseLoading();
+            }
         }
 
         public override void onRewardedLoaded()
         {
             Debug.LogError("MRewardLoadListener2 onRewardedLoaded");
             loadSuccess?.Invoke(key, ad);
-            ARUIController.Instance.CloseLoading();
-            GameUIController.instance.CloseLoading();
+            if (ARUIController.Instance != null)
+            {
+                ARUIController.Instance.CloseLoading();
+            }
+            if (GameUIController.instance != null)
+            {
+                GameUIController.instance.CloseLoading();
+            }
         }
     }
 }

@@ -10,18 +10,20 @@ namespace ToastPlugin
         /// </summary>
         public static void ShowToast(string toastMsg, bool isLong = false)
         {
-            // A new Java class handle is created on every call.
-            AndroidJavaClass pluginClass = new AndroidJavaClass("missing.toastplugin.ToastHelper");
+            // A new Java class handle is created on every call and released, with the activity's, at
+            // its end.
+            using AndroidJavaClass pluginClass = new AndroidJavaClass("missing.toastplugin.ToastHelper");
 
             if (pluginClass != null)
             {
-                pluginClass.CallStatic("showToast", toastMsg, getActivity(), isLong);
+                using AndroidJavaObject activity = getActivity();
+                pluginClass.CallStatic("showToast", toastMsg, activity, isLong);
             }
         }
 
         private static AndroidJavaObject getActivity()
         {
-            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             // Fetches the activity that hosts the Unity player.
             AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             return currentActivity;

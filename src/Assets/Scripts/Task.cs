@@ -157,11 +157,15 @@ namespace Assets.Scripts
         //原本文件只支持csv格式，然后svc改为text
         private void SaveTopicToArray(TextAsset questions)
         {
-            _perLineData = questions.text.Split('\r');
+            _perLineData = questions.text.TrimEnd().Split('\r');
             Read(IsRandom);
             // With random drawing this is at most TopicCount - 1. Otherwise it is the number of
             // lines minus 1.
             _quesCount = _questionsArray.Length - 1;
+            IsAnswer.Clear(); // a new load starts at its first question, with none answered
+            SelectAnswerIndex.Clear();
+            SelectIsRight.Clear();
+            _quesIndex = 0;
             for (int i = 0; i <= _quesCount; i++)
             {
                 IsAnswer.Add(false);
@@ -206,11 +210,14 @@ namespace Assets.Scripts
         public void SaveTopicToArray(string questions)
         {
             //每行数据放入数组中
-            _perLineData = questions.Split('\r');
+            _perLineData = questions.TrimEnd().Split('\r');
             Read(IsRandom);
             Debug.Log("本地化测试用>>>>>>>>>" + IsRandom);
             _quesCount = _questionsArray.Length - 1;
-            IsAnswer.Clear(); // a new load starts with no question answered
+            IsAnswer.Clear(); // a new load starts at its first question, with none answered
+            SelectAnswerIndex.Clear();
+            SelectIsRight.Clear();
+            _quesIndex = 0;
             for (int i = 0; i <= _quesCount; i++)
             {
                 IsAnswer.Add(false);
@@ -258,7 +265,7 @@ namespace Assets.Scripts
             }
             else
             {
-                // Every line is kept in order, including an empty one if the text ends with '\r'.
+                // Every line is kept in order; a line break at the end of the text was trimmed.
                 _questionsArray = new string[_perLineData.Length][];
 
                 for (int j = 0; j < _perLineData.Length; j++)
@@ -293,18 +300,19 @@ namespace Assets.Scripts
                 SelecToggles[i].gameObject.SetActive(true);
                 Debug.Log("本地化测试用>>>>>>>>>" + _questionsArray[_quesIndex][i + 2]);
                 Debug.Log("本地化测试用>>>>>>>>>" + i);
-                // Labels go to TextToggle in a batch: when the loop reaches index 1, the first two
-                // are set, and when it reaches index 3, all four are set.
+                // Each choice's label goes to TextToggle as the loop reaches it.
                 switch (i)
                 {
-                    case 1:
+                    case 0:
                         TextToggle.Change_Texts0(_questionsArray[_quesIndex][2]);
+                        break;
+                    case 1:
                         TextToggle.Change_Texts1(_questionsArray[_quesIndex][3]);
                         break;
-                    case 3:
-                        TextToggle.Change_Texts0(_questionsArray[_quesIndex][2]);
-                        TextToggle.Change_Texts1(_questionsArray[_quesIndex][3]);
+                    case 2:
                         TextToggle.Change_Texts2(_questionsArray[_quesIndex][4]);
+                        break;
+                    case 3:
                         TextToggle.Change_Texts3(_questionsArray[_quesIndex][5]);
                         break;
                     default:
@@ -536,10 +544,13 @@ namespace Assets.Scripts
         public void SaveTopicToArray(string questions)
         {
             //每行数据放入数组中
-            _perLineData = questions.Split('\r');
+            _perLineData = questions.TrimEnd().Split('\r');
             Read(IsRandom);
             _quesCount = _questionsArray.Length - 1;
-            IsAnswer.Clear(); // a new load starts with no question answered
+            IsAnswer.Clear(); // a new load starts at its first question, with none answered
+            SelectAnswerIndex.Clear();
+            SelectIsRight.Clear();
+            _quesIndex = 0;
             for (int i = 0; i <= _quesCount; i++)
             {
                 IsAnswer.Add(false);

@@ -63,7 +63,10 @@ namespace Tencent.GDT
         void OnDestroy()
         {
             // Tasks still pending when the dispatcher is destroyed are dropped, not run.
-            postTasks.Clear();
+            lock (postTasks)
+            {
+                postTasks.Clear();
+            }
             executing.Clear();
             instance = null;
         }

@@ -11,7 +11,7 @@ namespace UnityEngine.Android
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         private readonly string m_ClassName;
 
@@ -56,6 +56,11 @@ namespace UnityEngine
         public override string ToString()
         {
             return m_ClassName;
+        }
+
+        // No Java reference is held here, so there is nothing to release.
+        public void Dispose()
+        {
         }
 
         private void Write(string methodName, object[] args)

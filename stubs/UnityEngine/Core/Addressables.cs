@@ -177,6 +177,17 @@ namespace UnityEngine.AddressableAssets
             }));
         }
 
+        // The size to download is the local content's, and the query fails as the download does.
+        public static AsyncOperationHandle<long> GetDownloadSizeAsync(object key)
+        {
+            return DownloadDependenciesAsync(key).Convert<long>();
+        }
+
+        // No memory is held for a handle here, so releasing one frees nothing.
+        public static void Release(AsyncOperationHandle handle)
+        {
+        }
+
         public static AsyncOperationHandle DownloadDependenciesAsync(object key, bool autoReleaseHandle = false)
         {
             return new AsyncOperationHandle(Schedule(op =>

@@ -32,6 +32,12 @@ namespace UnityEngine.EventSystems
             return pointerTarget != null;
         }
 
+        // One pointer here, whichever mouse or finger id is asked for.
+        public bool IsPointerOverGameObject(int pointerId)
+        {
+            return IsPointerOverGameObject();
+        }
+
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
         {
             raycastResults.Clear();
