@@ -28,22 +28,22 @@ namespace HuaweiHmsDemo
         {
             Debug.LogError("MRewardLoadListener2 onRewardAdFailedToLoad");
             loadfail?.Invoke();
-            // Both outcomes close the loading overlay on each UI in the scene, after the caller's
-            // callback has run.
-            if (ARUIController.Instance != null)
-            {
-                ARUIController.Instance.CloseLoading();
-            }
-            if (GameUIController.instance != null)
-            {
-                GameUIController.instance.CloseLoading();
-            }
+            // Both outcomes close the loading overlays after the caller's callback has run.
+            CloseLoading();
         }
 
         public override void onRewardedLoaded()
         {
             Debug.LogError("MRewardLoadListener2 onRewardedLoaded");
             loadSuccess?.Invoke(key, ad);
+            CloseLoading();
+        }
+
+        /// <summary>
+        /// Closes the loading overlay of each UI controller in the scene.
+        /// </summary>
+        static void CloseLoading()
+        {
             if (ARUIController.Instance != null)
             {
                 ARUIController.Instance.CloseLoading();
