@@ -10,7 +10,7 @@ public class ARBagTests
 
     static string Prefs(string key) => Play.Do("prefs " + key).Trim();
 
-    // J18: the bag shows a piece per saved piece and the picture book by TuJian_<i>; hints until closed; D, A, Dan.
+    // The bag shows a piece per saved piece and the picture book by TuJian_<i>; hints until closed; D, A, Dan.
     [Fact]
     public void BagShowsPiecesAndPictureBook()
     {
@@ -32,7 +32,7 @@ public class ARBagTests
         Assert.Equal("yibeibao = (none)", Prefs("yibeibao"));
     }
 
-    // J19: assembling shows the feeding view 6.6 s with the wanderers hidden; TuJian +1, DaiTi 0; hint once.
+    // Assembling shows the feeding view 6.6 s with the wanderers hidden; TuJian +1, DaiTi 0; hint once.
     [Fact]
     public void AssemblingShowsTheFeedingViewAndFillsThePictureBook()
     {
@@ -56,7 +56,7 @@ public class ARBagTests
         Assert.Equal("TuJian_0 = 2", Prefs("TuJian_0"));
     }
 
-    // J20: ready at once on the first run; the draw, the claim, the saved countdown on the next run; key O.
+    // Ready at once on the first run; the draw, the claim, the saved countdown on the next run; key O.
     [Fact]
     public void GiftBoxDrawsAPrizeAndCountsDownAcrossRuns()
     {
@@ -89,7 +89,7 @@ public class ARBagTests
         Assert.Contains("interactable=True", Play.Show("Liwuhe"));
     }
 
-    // J21: found places the card's dinosaur under the target with its type's pose; the drag hint the first time.
+    // Found places the card's dinosaur under the target with its type's pose; the drag hint the first time.
     [Fact]
     public void FoundCardPlacesTheDinosaur()
     {
@@ -110,7 +110,7 @@ public class ARBagTests
         Assert.Equal(0.1f, Host.Find("ImageTarget_0/SanJiaoLong(Clone)").transform.localScale.x, 3);
     }
 
-    // J22: a swipe turns it 0.3° a pixel, a pinch scales it within half and double, a long press drags it.
+    // A swipe turns it 0.3° a pixel, a pinch scales it within half and double, a long press drags it.
     [Fact]
     public void PlacedDinosaurTurnsScalesAndDrags()
     {

@@ -21,7 +21,7 @@ public class ARGameTests
 
     static AudioClip CryOf(GameObject dinosaur) => ARGameController.Instance.LongJiaoSheng[dinosaur.GetComponent<LongNum>().Num];
 
-    // J13: three dinosaurs by the weights (each its percent chance); they move after 8 s; the flying one is replaced
+    // Three dinosaurs by the weights (each its percent chance); they move after 8 s; the flying one is replaced
     // after 10 s, a walker leaves the play area before 40 s, one that stays is replaced at 40 s.
     [Fact]
     public void DinosaursAppearByWeightWanderAndAreReplaced()
@@ -50,7 +50,7 @@ public class ARGameTests
         Assert.Equal(1, ARGameController.Rand(new[] { 0, 1 }, 1)); // a weight of 0 is never drawn
     }
 
-    // J13: a dinosaur that walks out of the play area's trigger leaves both lists at once; new ones come 3 s later.
+    // A dinosaur that walks out of the play area's trigger leaves both lists at once; new ones come 3 s later.
     [Fact]
     public void DinosaurLeavingThePlayAreaIsReplaced()
     {
@@ -66,7 +66,7 @@ public class ARGameTests
         Assert.Equal(game.CloneLongList.Select(CryOf), game.CloneLongJiaoShengList);
     }
 
-    // J14: a tap hides the tip and the dinosaur, opens its question with a toggle per option, plays its audio.
+    // A tap hides the tip and the dinosaur, opens its question with a toggle per option, plays its audio.
     [Fact]
     public void TappingADinosaurOpensItsQuestion()
     {
@@ -82,7 +82,7 @@ public class ARGameTests
         Assert.True(Play.Get<AudioSource>("AudioSource").isPlaying);
     }
 
-    // J15: the right option and OK save a piece, replace the dinosaur, save mi and show the translated bag tip for 2 s.
+    // The right option and OK save a piece, replace the dinosaur, save mi and show the translated bag tip for 2 s.
     [Fact]
     public void RightAnswerSavesAPieceAndShowsTheBagTip()
     {
@@ -99,7 +99,7 @@ public class ARGameTests
         Assert.StartsWith("BagTip inactive", Play.Show("BagTip"));
     }
 
-    // J15: a wrong answer shows the error panel and plays audio 224; closing brings the dinosaur back; Answer shows the letters.
+    // A wrong answer shows the error panel and plays audio 224; closing brings the dinosaur back; Answer shows the letters.
     [Fact]
     public void WrongAnswerShowsTheErrorAndClosingBringsTheDinosaurBack()
     {
@@ -117,7 +117,7 @@ public class ARGameTests
         Assert.StartsWith("RouJiLong(Clone) active", Play.Show("RouJiLong(Clone)"));
     }
 
-    // J15: on the first catch (OneFirst 1) three new dinosaurs come; a BanWangLong catch plays its sound.
+    // On the first catch (OneFirst 1) three new dinosaurs come; a BanWangLong catch plays its sound.
     [Fact]
     public void FirstCatchSpawnsThreeMore()
     {
@@ -129,7 +129,7 @@ public class ARGameTests
         Assert.Same(ARUIController.Instance.audioClip[3], Play.Get<AudioSource>("AudioSource").clip);
     }
 
-    // J16: after a wrong answer, DaTi shows loading, the full-screen ad loads and shows, the error panel and loading close.
+    // After a wrong answer, DaTi shows loading, the full-screen ad loads and shows, the error panel and loading close.
     [Fact]
     public void AnswerAgainAfterTheFullScreenAd()
     {
@@ -145,7 +145,7 @@ public class ARGameTests
         Assert.StartsWith("PanelWenTi active", Play.Show("PanelWenTi"));
     }
 
-    // J17: every 12 s while not muted, Num steps round 0, 1, 2 and the cry of that wandering dinosaur plays, also after
+    // Every 12 s while not muted, Num steps round 0, 1, 2 and the cry of that wandering dinosaur plays, also after
     // a catch with the flying one ending while the quiz was open; muted, it stays and a tapped question plays muted.
     [Fact]
     public void CriesPlayInTurnUnlessMuted()

@@ -14,7 +14,7 @@ public class CardsAdsTests
         return Host.Find(name).activeSelf;
     }
 
-    // J23: covers follow the saved keys; an unlock ad uncovers and saves its card; S and X show at the next start.
+    // Covers follow the saved keys; an unlock ad uncovers and saves its card; S and X show at the next start.
     [Fact]
     public void CardsUnlockByRewardVideoAndKeys()
     {
@@ -37,7 +37,7 @@ public class CardsAdsTests
         Assert.False(Active("Zhe01") || Active("Zhe08"));
     }
 
-    // J24: each demo's load and show or close reaches the SDK and the phone view; a show before its load waits.
+    // Each demo's load and show or close reaches the SDK and the phone view; a show before its load waits.
     [Fact]
     public void AdDemosLoadShowAndClose()
     {
@@ -68,7 +68,7 @@ public class CardsAdsTests
         Assert.Contains("UnifiedInterstitialAd(YOUR_INTERSTITIAL_VIDEO_POS_ID).Show()", log);
     }
 
-    // J25: without a preloaded ad a load is asked for; Init preloads; a shown ad rewards and is loaded again.
+    // Without a preloaded ad a load is asked for; Init preloads; a shown ad rewards and is loaded again.
     [Fact]
     public void HuaweiRewardAdsPreloadShowAndReload()
     {
@@ -88,7 +88,7 @@ public class CardsAdsTests
         Assert.DoesNotContain("Object reference", log);
     }
 
-    // J26: each HMS listener shows its status through TestTip and hands its result on when given a callback.
+    // Each HMS listener shows its status through TestTip and hands its result on when given a callback.
     [Fact]
     public void HmsListenersShowStatusAndHandOnResults()
     {

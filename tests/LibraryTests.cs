@@ -8,7 +8,7 @@ using Xunit;
 
 public class LibraryTests
 {
-    // J27: tasks posted from another thread run on the next frame, in order, past one that throws.
+    // Tasks posted from another thread run on the next frame, in order, past one that throws.
     [Fact]
     public void DispatcherRunsPostedTasksOnTheNextFrame()
     {
@@ -28,7 +28,7 @@ public class LibraryTests
         Assert.Contains("boom", log);
     }
 
-    // J30: listeners get every broadcast until removed.
+    // Listeners get every broadcast until removed.
     [Fact]
     public void EventManagerBroadcastsToListenersUntilRemoved()
     {
@@ -41,7 +41,7 @@ public class LibraryTests
         Assert.Equal(new object[] { "ad1" }, got);
     }
 
-    // J30: a JSON array becomes a list, from text and from a file.
+    // A JSON array becomes a list, from text and from a file.
     [Fact]
     public void JsonToObjectReadsTextAndFiles()
     {

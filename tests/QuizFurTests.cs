@@ -5,7 +5,7 @@ using Xunit;
 
 public class QuizFurTests
 {
-    // J28: a dinosaur's questions load in order (translated) or drawn at random; choosing grades once; the right letter.
+    // A dinosaur's questions load in order (translated) or drawn at random; choosing grades once; the right letter.
     [Fact]
     public void TextQuizLoadsGradesAndShowsTheRightLetter()
     {
@@ -35,7 +35,7 @@ public class QuizFurTests
         Assert.StartsWith(drawn[0].Length == 7 ? "D active" : "D inactive", Play.Show("D"));
     }
 
-    // J28: loading another dinosaur's questions starts them unanswered, so the first choice counts again.
+    // Loading another dinosaur's questions starts them unanswered, so the first choice counts again.
     [Fact]
     public void NewQuizLoadCountsItsFirstAnswer()
     {
@@ -50,7 +50,7 @@ public class QuizFurTests
         Assert.Contains("text=\"问题\"", Play.Show("Canvas/PanelWenTi/Image/Text"));
     }
 
-    // J29: space for the next tip, fur material and grass; the wall pushes; the gyro camera; the ping-pong mover.
+    // Space for the next tip, fur material and grass; the wall pushes; the gyro camera; the ping-pong mover.
     [Fact]
     public void FurDemoAndSmallComponentsRun()
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 public class StartFlowTests
 {
-    // J1: the content downloads, the text says so and the Start scene loads.
+    // The content downloads, the text says so and the Start scene loads.
     [Fact]
     public void DownloadFinishesAndEntersStart()
     {
@@ -18,7 +18,7 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("AudioJiao"));
     }
 
-    // J1: without the content folder the host starts, the download fails, is logged and tried again until it is back.
+    // Without the content folder the host starts, the download fails, is logged and tried again until it is back.
     [Fact]
     public void DownloadWithoutContentRetries()
     {
@@ -35,7 +35,7 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("AudioJiao"));
     }
 
-    // J2: the splash waits 1.5 s, then loads Start.
+    // The splash waits 1.5 s, then loads Start.
     [Fact]
     public void HuaweiSplashEntersStartAfterOneAndAHalfSeconds()
     {
@@ -46,7 +46,7 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("AudioJiao"));
     }
 
-    // J3: muted when saved so; the intro plays, the cry at 3 s; the Loading scene for GamePlay when the intro ends.
+    // Muted when saved so; the intro plays, the cry at 3 s; the Loading scene for GamePlay when the intro ends.
     [Fact]
     public void IntroPlaysThenGoesToLoading()
     {
@@ -64,7 +64,7 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("GameUIController")); // through Loading to GamePlay
     }
 
-    // J3: the skip button goes to Loading at once.
+    // The skip button goes to Loading at once.
     [Fact]
     public void SkipGoesToLoadingAtOnce()
     {
@@ -74,7 +74,7 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("LoadScenes"));
     }
 
-    // J4: ReturntoLearn reset, a translated tip, progress, then the next scene.
+    // ReturntoLearn reset, a translated tip, progress, then the next scene.
     [Fact]
     public void LoadingShowsATranslatedTipThenLoadsTheNextScene()
     {
@@ -89,7 +89,7 @@ public class StartFlowTests
         Assert.NotNull(Host.Find("HuaWeiLoad"));
     }
 
-    // J4: the tip changes every 2.5 s.
+    // The tip changes every 2.5 s.
     [Fact]
     public void LoadingTipChangesEveryTwoAndAHalfSeconds()
     {
@@ -110,7 +110,7 @@ public class StartFlowTests
         Assert.True(seen.Count > 1);
     }
 
-    // J5: the Traditional and Simplified buttons switch every label; an unknown key shows itself.
+    // The Traditional and Simplified buttons switch every label; an unknown key shows itself.
     [Fact]
     public void LanguageButtonsSwitchLabels()
     {
@@ -123,7 +123,7 @@ public class StartFlowTests
         Assert.Contains("[error]", log);
     }
 
-    // J5: LanguageShareText and LanguageToggle's second set write a key's translation into their labels.
+    // LanguageShareText and LanguageToggle's second set write a key's translation into their labels.
     [Fact]
     public void TranslationWritersFillTheirLabels()
     {

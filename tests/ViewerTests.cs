@@ -4,7 +4,7 @@ using Xunit;
 
 public class ViewerTests
 {
-    // J6: ten buttons with translated names; ids 0 and 1 open, the rest locked (lock, colour, locked art).
+    // Ten buttons with translated names; ids 0 and 1 open, the rest locked (lock, colour, locked art).
     [Fact]
     public void ListShowsTranslatedNamesAndLocks()
     {
@@ -25,7 +25,7 @@ public class ViewerTests
         }
     }
 
-    // J7: a button shows only its model, turning 20°/s; showing it again reuses the same object; after the parts view too.
+    // A button shows only its model, turning 20°/s; showing it again reuses the same object; after the parts view too.
     [Fact]
     public void ShowingADinosaurTurnsItAndReusesTheModel()
     {
@@ -47,7 +47,7 @@ public class ViewerTests
         Assert.False(first.activeSelf || Host.Find("SanJiaoLong_Parts(Clone)").activeSelf);
     }
 
-    // J8: a locked button plays the reward video; the reward saves Lock5 and unlocks that button only.
+    // A locked button plays the reward video; the reward saves Lock5 and unlocks that button only.
     [Fact]
     public void RewardedAdUnlocksTheClickedDinosaur()
     {
@@ -68,7 +68,7 @@ public class ViewerTests
         Assert.False(Host.Find("List").transform.GetChild(5).Find("Lock").gameObject.activeSelf);
     }
 
-    // J9: the three narration buttons play the current dinosaur's own clips.
+    // The three narration buttons play the current dinosaur's own clips.
     [Fact]
     public void NarrationsPlayTheCurrentDinosaursClips()
     {
@@ -85,7 +85,7 @@ public class ViewerTests
         }
     }
 
-    // J10: the slider saves the volume (cry at half); mute saves "True", mutes and clears, again "False"; a new start
+    // The slider saves the volume (cry at half); mute saves "True", mutes and clears, again "False"; a new start
     // restores, and one press then unmutes.
     [Fact]
     public void VolumeAndMuteAreSavedAndRestored()
@@ -114,7 +114,7 @@ public class ViewerTests
         Assert.False(source.mute || cry.mute);
     }
 
-    // J11: each feeding (another dinosaur, the same again) shows the leaf at its start; dragged onto the mouth it sticks
+    // Each feeding (another dinosaur, the same again) shows the leaf at its start; dragged onto the mouth it sticks
     // there, the hints hide, "zui" plays, the leaf hides 1 s later. Leaving the view hides the leaf and the hints.
     [Fact]
     public void FeedingTheLeafPlaysTheMouthAnimation()
@@ -146,7 +146,7 @@ public class ViewerTests
         }
     }
 
-    // J12: the parts model alone shows, the panel names part 0 and plays its audio, the camera orbits while dragged;
+    // The parts model alone shows, the panel names part 0 and plays its audio, the camera orbits while dragged;
     // leaving the view puts the camera back and it stays there; after an orbit the leaf still reaches the mouth.
     [Fact]
     public void PartsViewNamesThePartAndTheCameraOrbits()
