@@ -250,19 +250,15 @@ public class ARGameController : MonoBehaviour
     /// </summary>
     private void CreateDinosaur(int id)
     {
-        GameObject CloneLong = null;
-        AudioClip Clonelongaudio = null;
-
         // Loading is asynchronous, so the clone and its cry are appended to the lists only when
         // the callback runs; several calls can complete in any order.
         ResourceMgr.Load<GameObject>(ExcelDataManager.Instance.mDinosaurDataSerialize.GetDinosaurDataData(id).DaTiResourceID, (go) =>
 		{
-				CloneLong = Instantiate(go, DinosaurParent);
-				Clonelongaudio = LongJiaoSheng[id];
+				GameObject CloneLong = Instantiate(go, DinosaurParent);
 				// CloneLongJiaoShengList and CloneLongList are added to together so that index i
 				// in one matches index i in the other; InstantiateUI removes from both to keep
 				// them aligned.
-				CloneLongJiaoShengList.Add(Clonelongaudio);
+				CloneLongJiaoShengList.Add(LongJiaoSheng[id]);
 				CloneLongList.Add(CloneLong);
 				CloneLong.SetActive(true);
 				if (ARCam)
@@ -274,20 +270,20 @@ public class ARGameController : MonoBehaviour
 				{
 					// Rerolls until |xx| > 3, keeping a non-AR spawn out of the central band; e.g.
 					// 2.5 is rejected and 7.1 accepted. The same value is used for x, y and z.
-					var judgeing2 = 0;
+					var farEnough = false;
 					float xx = 0;
-					while (judgeing2 == 0)
+					while (!farEnough)
 					{
 						xx =Random.Range(-10f, 10f);
 						Debug.Log("位置是：" + xx);
 						if (xx <= 3 && xx >= -3)
 						{
-							judgeing2 = 0;
+							farEnough = false;
 							Debug.Log("范围近，重新随机");
 						}
 						else
 						{
-							judgeing2 = 6459;
+							farEnough = true;
 							Debug.Log("范围正好，停止随机");
 						}
 					}
@@ -460,7 +456,7 @@ public class ARGameController : MonoBehaviour
         for (var i = 0; i < ChoiceQuestion[id].Options.Count; i++)
         {
             //每次循环都是一个新的index -> select的
-            var count2 = i + 1;
+            var optionNumber = i + 1;
             // Listeners are added to freshly instantiated toggles, so none carry over from a
             // previous question.
             Toggle_Num[i].onValueChanged.AddListener((isOn) =>
@@ -468,12 +464,12 @@ public class ARGameController : MonoBehaviour
                 Debug.Log("BOOL::" + isOn);
                 if (isOn)
                 {
-                    JudgeSelect(count2);
+                    JudgeSelect(optionNumber);
                     return;
                 }
 
-                select.Remove(count2);
-                Debug.Log("Delete<><><><>:::" + count2);
+                select.Remove(optionNumber);
+                Debug.Log("Delete<><><><>:::" + optionNumber);
             });
         }
         ARUIController.Instance.PanelWenTi.GetComponent<Animation>()["xiaobianda"].speed = 2;

@@ -15,8 +15,8 @@ public class GameObj : MonoBehaviour
     {
         // ID is used both as the data-table key and, cast below, as the DinosaurType, so the two
         // numberings must match.
-        DinosaurData dinosaurData2 = ExcelDataManager.Instance.mDinosaurDataSerialize.GetDinosaurDataData(ID);
-        ARGameController.Instance.SetCurDinosaur(dinosaurData2, delegate (GameObject go)
+        DinosaurData dinosaurData = ExcelDataManager.Instance.mDinosaurDataSerialize.GetDinosaurDataData(ID);
+        ARGameController.Instance.SetCurDinosaur(dinosaurData, delegate (GameObject go)
         {
             suofang.GetComponent<fangdasuoxiao>().enabled = true;
             shouiji.instance.BagFu.SetActive(false);

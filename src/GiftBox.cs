@@ -96,42 +96,42 @@ public class GiftBox : MonoBehaviour
         // On the first run the gift unlocks at once and the flag is set to 1.
         if(PlayerPrefs.GetInt("thefirsttime") == 0)
         {
-            GameCountTimeText.text = $"00：00";
+            GameCountTimeText.text = "00：00";
             Attack();
             PlayerPrefs.SetInt("thefirsttime", 1);
             Debug.Log("diyici");
         }
         // The text check skips the elapsed-time logic in the same call as the first-run unlock,
         // because that unlock has just written "00：00".
-        if (PlayerPrefs.GetInt("thefirsttime") == 1 && GameCountTimeText.text != $"00：00" )
+        if (PlayerPrefs.GetInt("thefirsttime") == 1 && GameCountTimeText.text != "00：00" )
         {
-            int number1 = PlayerPrefs.GetInt("LastLogIn");
+            int lastLogIn = PlayerPrefs.GetInt("LastLogIn");
             day = System.DateTime.Now.Day;
             // The saved date is compared as yyyymmdd. Any other date unlocks at once.
-            if (number1 != year * 10000 + month * 100 + day)
+            if (lastLogIn != year * 10000 + month * 100 + day)
             {
-                 GameCountTimeText.text = $"00：00";
+                 GameCountTimeText.text = "00：00";
                 Attack();
             }
             else
             {
-                int number2 = PlayerPrefs.GetInt("LastLogIn_hour");
-                int number3 = PlayerPrefs.GetInt("LastLogIn_Minute");
+                int lastHour = PlayerPrefs.GetInt("LastLogIn_hour");
+                int lastMinute = PlayerPrefs.GetInt("LastLogIn_Minute");
                 hour = System.DateTime.Now.Hour;
                 minute = System.DateTime.Now.Minute;
                 // Both values are minutes since midnight. For example, last 9:30 gives 570 and now
                 // 10:45 gives 645, so 75 minutes have passed. That is under 120, so GameTime =
                 // saved "GiftBox" seconds − 4500.
-                int number4 = number2 * 60 + number3;
-                int number5 = hour * 60 + minute;
-                if (number5 - number4 < 120)
+                int lastLogInMinutes = lastHour * 60 + lastMinute;
+                int nowMinutes = hour * 60 + minute;
+                if (nowMinutes - lastLogInMinutes < 120)
                 {
-                    float number6 = PlayerPrefs.GetFloat("GiftBox");
-                    GameTime = number6 - (number5 - number4) * 60;
+                    float savedGameTime = PlayerPrefs.GetFloat("GiftBox");
+                    GameTime = savedGameTime - (nowMinutes - lastLogInMinutes) * 60;
                 }
                 else
                 {
-                    GameCountTimeText.text = $"00：00";
+                    GameCountTimeText.text = "00：00";
                     Attack();
                 }
             }
@@ -141,19 +141,19 @@ public class GiftBox : MonoBehaviour
     {
         // Minutes and seconds are read before the decrement, so the text lags by one second. For
         // example, GameTime 125 shows "2：05".
-        int number1 = (int)(GameTime / 60f);
-        float number2 = GameTime % 60f;
+        int minutes = (int)(GameTime / 60f);
+        float seconds = GameTime % 60f;
         timer += Time.deltaTime;
         if (timer >= 1f)
         {
             timer = 0f;
             GameTime -= 1f;
-            GameCountTimeText.text = number1 + $"：" + string.Format("{0:00}", number2);
+            GameCountTimeText.text = minutes + "：" + string.Format("{0:00}", seconds);
             // The non-short-circuit & makes no difference here. The gift unlocks once both parts
             // reach zero.
-            if (number1 <= 0 & number2 <= 0)
+            if (minutes <= 0 & seconds <= 0)
             {
-                GameCountTimeText.text = $"00：00";
+                GameCountTimeText.text = "00：00";
                 Attack();
             }
         }
