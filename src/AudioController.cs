@@ -40,12 +40,12 @@ public class AudioController : MonoBehaviour {
             Off = PlayerPrefs.GetString("AudioSwitch");
         }
         isOn = bool.Parse(Off);
-        if (!(AudioToggle == null))
+        if (AudioToggle != null)
         {
             AudioToggle.isOn = !bool.Parse(Off);
         }
         audioSource.mute = bool.Parse(Off);
-        if (!(AudioJiaoSheng == null))
+        if (AudioJiaoSheng != null)
         {
             // The cry source always plays at half the main volume, e.g. slider 0.8 gives 0.4.
             AudioJiaoSheng.volume = bgSlider.value * 0.5f;
@@ -60,7 +60,7 @@ public class AudioController : MonoBehaviour {
         audioSource.volume = Audiovo; //声音的大小跟着滑条的数值的大小而改变
 
         
-         if (!(AudioJiaoSheng == null))
+         if (AudioJiaoSheng != null)
         {
             AudioJiaoSheng.volume = Audiovo * 0.5f;
         }
@@ -79,14 +79,14 @@ public class AudioController : MonoBehaviour {
             Off = "True"; //如果为两个声音的时候，那么两个声音的值都是关闭，相当于全局静音了
             // Clearing the clips on mute means unmuting does not resume the previous sound.
             audioSource.clip = null;
-            if (!(AudioJiaoSheng == null))
+            if (AudioJiaoSheng != null)
             {
                 AudioJiaoSheng.clip = null;
             }
         }
         PlayerPrefs.SetString("AudioSwitch", Off);
         audioSource.mute = isOn;
-        if (!(AudioJiaoSheng == null))
+        if (AudioJiaoSheng != null)
         {
             AudioJiaoSheng.mute =isOn;
         }

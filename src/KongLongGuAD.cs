@@ -179,7 +179,6 @@ public class KongLongGuAD : MonoBehaviour, IRewardVideoAdListener
     /// </summary>
     public void OnError(AdError error)
     {
-        var errorCode = error.GetErrorCode();
         var errorMsg = error.GetErrorMsg();                                      
         string str = "OnError激励视频广告各种错误信息回调" + errorMsg;
         ToastPlugin.ToastHelper.ShowToast(str, false);

@@ -88,8 +88,7 @@ public class Language
     {
         // Both columns come from the same bundled table; rows with a repeated key overwrite
         // earlier ones.
-        LanguageList tempListType = m_currentLanguage;
-        switch (tempListType) 
+        switch (m_currentLanguage) 
         {
             case LanguageList.ZH_CN:
                 List<LanguageData> tempListCN = JsonToObject.JsonToObject_ByJsonContent<LanguageData>((Resources.Load("loong_Language") as TextAsset).text);

@@ -126,12 +126,8 @@ public class PlayRewardVideo :IRewardVideoAdListener
             ARUIController.Instance.CloseLoading();
         Debug.unityLogger.Log(Constants.tagForLog,result);
     }
-    /// <summary>
-    /// The error code is read but only the message gets logged.
-    /// </summary>
     public void OnError(AdError error)
     {
-        int error_code = error.GetErrorCode();
         var error_msg = error.GetErrorMsg();
         var result = "OnError" + error_msg;
         if (GameUIController.instance != null)

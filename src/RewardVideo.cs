@@ -76,7 +76,6 @@ public class RewardVideo : MonoBehaviour
         }
         public void OnError(Tencent.GDT.AdError error)
         {
-            error.GetErrorCode();
             var msg = error.GetErrorMsg();
             ToastHelper.ShowToast("OnError" + msg);
         }

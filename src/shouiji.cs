@@ -230,13 +230,12 @@ public class shouiji : MonoBehaviour
         tujianDinsoaurList[index].SetActive(true);
         tujianHDinsoaurList[index].SetActive(false);
 
-        // TuJian + (index + "") builds the same key as TuJian + index, e.g. "TuJian_3".
-        var num = PlayerPrefs.GetInt(TuJian + (index + ""));
+        var num = PlayerPrefs.GetInt(TuJian + index);
         num++;
 
 
 
-        PlayerPrefs.SetInt(TuJian + (index + ""), num);
+        PlayerPrefs.SetInt(TuJian + index, num);
 
         textList[index].text = PlayerPrefs.GetInt(TuJian + index) + "";
 

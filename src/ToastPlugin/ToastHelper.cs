@@ -25,8 +25,7 @@ namespace ToastPlugin
         {
             using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             // Fetches the activity that hosts the Unity player.
-            AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-            return currentActivity;
+            return unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         }
     }
 }
