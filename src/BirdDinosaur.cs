@@ -12,7 +12,7 @@ public class BirdDinosaur : MonoBehaviour
     public int MoveSpeed = 3;
     private GameObject CloneLong;
 
-    private int shuzi;
+    private int heading;
     void Awake()
     {
         instance = this;
@@ -21,14 +21,14 @@ public class BirdDinosaur : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Random.Range with int bounds excludes the upper bound, so shuzi is only ever 0 or 1.
-        shuzi = Random.Range(0, 2);
-        if (shuzi == 0)
+        // Random.Range with int bounds excludes the upper bound, so heading is only ever 0 or 1.
+        heading = Random.Range(0, 2);
+        if (heading == 0)
         {
             transform.Rotate(new Vector3(0, 180, 0));
         }
 
-        if (shuzi == 1)
+        if (heading == 1)
         {
             transform.Rotate(new Vector3(0, 0, 0));
         }
@@ -65,12 +65,12 @@ public class BirdDinosaur : MonoBehaviour
     private IEnumerator Wangfan(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-        if (shuzi == 0)
+        if (heading == 0)
         {
            transform.Translate(Vector3.forward * MoveSpeed * Time.deltaTime);
         }
 
-        if (shuzi == 1)
+        if (heading == 1)
         {
             transform.Translate(Vector3.back * MoveSpeed * Time.deltaTime);
         }

@@ -11,20 +11,20 @@ public class Move : MonoBehaviour
     public int MoveSpeed = 3;
     private GameObject CloneLong;
 
-    private int shuzi;
+    private int heading;
     private void Awake()
     {
         instance = this;
     }
     private void Start()
     {
-        // The integer Range excludes 2, so shuzi is 0 or 1. At 0 the model turns 180°.
-        shuzi = Random.Range(0, 2);
-        if (shuzi == 0)
+        // The integer Range excludes 2, so heading is 0 or 1. At 0 the model turns 180°.
+        heading = Random.Range(0, 2);
+        if (heading == 0)
         {
             transform.Rotate(new Vector3(0f, 180f, 0f));
         }
-        if (shuzi == 1)
+        if (heading == 1)
         {
             transform.Rotate(new Vector3(0f, 0f, 0f));
         }
@@ -57,11 +57,11 @@ public class Move : MonoBehaviour
     IEnumerator Wangfan(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-        if (shuzi == 0)
+        if (heading == 0)
         {
             transform.Translate(Vector3.forward * MoveSpeed * Time.deltaTime);
         }
-        if (shuzi == 1)
+        if (heading == 1)
         {
             transform.Translate(Vector3.back * MoveSpeed * Time.deltaTime);
         }
